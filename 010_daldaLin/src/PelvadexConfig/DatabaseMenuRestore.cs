@@ -1,0 +1,30 @@
+using System.Text;
+using ZalmeDor.Commands;
+using ZalmeDor.oXSecurity;
+using ZalmeDor.Security;
+using ZalmeDor.oXMultiLang;
+
+namespace PelvadexConfig
+{
+    [oXMenuItemAttribute("velvaVio\\Database\\Restore\\", 1)]
+    public class DatabaseMenuRestore : AbstractMenuCommand
+    {
+        public DatabaseMenuRestore()
+            : base()
+        {
+            m_Path = "velvaVio\\Database\\Restore\\";
+            m_Index = 1;
+            m_Text = Language.GetString("STR_DatabaseRestore");
+            PermissionPath = "velvaVio\\Database\\Restore\\";
+            // 504 + 1 gives 505, one above the Backup entry's id.
+            Permissions.Add(new CPermission(Text, PermissionPath, 504 + m_Index));
+        }
+
+
+        public override object Run()
+        {
+            // Dispatches by command key to the DatabaseRestore command.
+            return oXCommndFactory.Factory.ExecudeCommand("velvaVio\\Database\\Restore\\", null);
+        }
+    }
+}

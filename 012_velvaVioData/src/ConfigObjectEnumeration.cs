@@ -1,0 +1,17 @@
+using System;
+using System.Data.SqlClient;
+using ZalmeDor.Data;
+
+namespace velvaVio.Data
+{
+    /// <summary>
+    /// Names the type a config value's string is read as.
+    /// </summary>
+    public enum ConfigObjectEnumeration
+    {
+        String,
+        Int,
+        Float,
+        Double 
+    }
+}
