@@ -1,7 +1,7 @@
 using System;
 using ZalmeDor.GUI;
 using ZalmeDor.Commands;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.Security;
 
 namespace velvaVio.ExportToExcel

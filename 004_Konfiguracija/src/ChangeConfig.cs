@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using ZalmeDor;
-using ZalmeDor.oXSecurity;
+using static ZalmeDor.oXSecurity;
 using velvaVio.Data;
 using ZalmeDor.Controls;
 

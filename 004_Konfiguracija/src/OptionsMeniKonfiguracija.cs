@@ -5,7 +5,7 @@ using ZalmeDor.GUI;
 using ZalmeDor.Helpers;
 using ZalmeDor.Commands;
 using ZalmeDor.Security;
-using ZalmeDor.oXSecurity;
+using static ZalmeDor.oXSecurity;
 using ZalmeDor;
 
 namespace Konfiguracija

@@ -5,7 +5,7 @@ using ZalmeDor.Helpers;
 using ZalmeDor.Commands;
 using ZalmeDor.Security;
 using velvaVio.Data;
-using ZalmeDor.oXSecurity;
+using static ZalmeDor.oXSecurity;
 using ZalmeDor;
 
 namespace Konfiguracija

@@ -6,13 +6,13 @@ using System.Windows.Forms;
 using ZalmeDor.Controls;
 using ZalmeDor.Impersonate;
 using ZalmeDor.MultiLanguage;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.RuleEngine;
 using ZalmeDor.Services;
 using ZalmeDor.GUI;
 using velvaVio.DatabseProviders;
 using velvaVio.Data;
-using ZalmeDor.oXDBProviderManager;
+using static ZalmeDor.oXDBProviderManager;
 
 namespace LicaZaRabota
 {

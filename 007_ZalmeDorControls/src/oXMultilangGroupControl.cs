@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using ZalmeDor;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 
 namespace ZalmeDor.Controls
 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 #region Added from designer
 using System.ComponentModel;
-using ZalmeDor.oXLog;
+using static ZalmeDor.oXLog;
 using ZalmeDor.Services;
 #endregion
 

@@ -9,7 +9,7 @@ using ZalmeDor;
 using ZalmeDor.Controls;
 using ZalmeDor.DataBinding;
 using ZalmeDor.Controls.Popup;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.Reports;
 
 

@@ -1,7 +1,7 @@
 using System.Text;
 using System.Windows.Forms;
 
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 
 namespace velvaVio.PregledNaKandidati
 {

@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.ComponentModel;
 using ZalmeDor;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using velvaVio.Data;
 using ZalmeDor.MERMERMain;
 using ZalmeDor.DBProviders;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using ZalmeDor;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.DataBinding;
 using ZalmeDor.Utils;
 using velvaVio.DatabseProviders;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using velvaVio.Data;
 using velvaVio.DatabseProviders;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 
 
 namespace SecurityEditor

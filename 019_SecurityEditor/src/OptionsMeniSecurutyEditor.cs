@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.GUI;
 using ZalmeDor.Commands;
 using velvaVio.Data;

@@ -1,7 +1,7 @@
 using System;
 using ZalmeDor;
 using ZalmeDor.GUI;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.Security;
 using velvaVio.Data;
 

@@ -242,6 +242,21 @@ namespace ZalmeDor.Workspace.Pads {
     }
     #endregion
 
+    [oXMenuItem("velvaVio\\Options\\", 5)]
+    public class OptionsMenuItem : AbstractMenuCommand {
+
+        public OptionsMenuItem() {
+            Index = 5;
+            Text = oXMultiLang.Language.GetString("STR_Options");
+            Path = "velvaVio\\Options\\";
+            PermissionPath = "velvaVio\\Options\\";
+        }
+
+        public override object Run() {
+            return null;
+        }
+    }
+
     #region Zungla
     public class ProizvodstvoMenuItem : AbstractMenuCommand {
        

@@ -1,4 +1,4 @@
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.Services;
 using System.Drawing;
 using System.Windows.Forms;

@@ -9,13 +9,6 @@ namespace ZalmeDor.Controls
 	/// Both converters expose the type's properties so the designer can expand them in the property
 	/// grid.
 	/// </summary>
-	[TypeConverter(typeof(IBindingControlTypeConvert))]
-	public interface IBindingControl
-	{
-		void WriteValue();
-		void ReadValue();
-	}
-
 	/// <summary>
 	/// Keeps one Binding on the owner control and rebuilds it whenever any binding setting changes.
 	/// </summary>

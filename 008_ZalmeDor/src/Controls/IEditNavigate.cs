@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 namespace ZalmeDor.Controls
 {
-    public delegate void QueuerEventHandler<TObj>(CQueuer<TObj> sender, TObj queueObj);
 
     /// <summary>
     /// Navigates and edits the current item of BindingSource.

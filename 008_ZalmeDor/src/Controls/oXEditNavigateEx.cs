@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
-using oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 
 
 namespace ZalmeDor.Controls

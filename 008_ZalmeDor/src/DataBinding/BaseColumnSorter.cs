@@ -18,7 +18,7 @@ namespace ZalmeDor.DataBinding
 
         #region IComparer Members
 
-        public int Compare(zalmedor, object y)
+        public int Compare(object x, object y)
         {
             return OnCompare(x, y);
         }
@@ -26,7 +26,7 @@ namespace ZalmeDor.DataBinding
         #endregion
 
 
-        protected virtual int OnCompare(zalmedor, object y)
+        protected virtual int OnCompare(object x, object y)
         {
             return 0;
         }

@@ -200,7 +200,7 @@ namespace ZalmeDor.DataBinding
         /// </summary>
         protected virtual void OnBindingSourceChanged()
         {
-            ((AbstractBindPopupControl)m_BindPopupControl).DataSource = this.BindingSource;
+            ((oXBindPopupControl)m_BindPopupControl).DataSource = this.BindingSource;
             // A null source leaves the popup control with no data source and no handler attached.
             if (m_BindingSource != null)
                 m_BindingSource.CurrentChanged += new EventHandler(m_BindingSource_CurrentChanged);

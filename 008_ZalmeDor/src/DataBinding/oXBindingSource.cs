@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections;
-using ZalmeDor.Enums;
 
 namespace ZalmeDor.DataBinding
 {
@@ -337,7 +336,7 @@ namespace ZalmeDor.DataBinding
                 }
             }
 
-            public int Compare(zalmedor, object y)
+            public int Compare(object x, object y)
             {
                 // Reads the property by name through reflection on the runtime type, so x and y
                 // must each expose a public property with that name.

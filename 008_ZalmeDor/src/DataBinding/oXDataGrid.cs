@@ -7,7 +7,6 @@ using System.Collections;
 using System.Drawing;
 
 using ZalmeDor;
-using ZalmeDor.CWF;
 
 namespace ZalmeDor.DataBinding
 {

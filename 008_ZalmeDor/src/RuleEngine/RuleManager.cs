@@ -93,7 +93,7 @@ namespace ZalmeDor.RuleEngine
 		/// <param name="description">Rule description (this created propertyName will be used in ToString method)</param>
 		public void AddRule(string ruleName, string property, string description, RuleHandler ruleHandler)
 		{
-			Rule rule = new Rule(ruleName, property, description);
+			Rule rule = new Rule(ruleName, description, property);
 			AddRule(rule, ruleHandler);
 		}
 		/// <summary>

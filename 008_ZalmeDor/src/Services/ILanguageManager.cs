@@ -13,16 +13,16 @@ namespace ZalmeDor.Services
             get;
         }
 
-        void AddLanguage(MultiLanguage.Language lang, Image langImg);
+        void AddLanguage(global::ZalmeDor.MultiLanguage.Language lang, Image langImg);
 
-        void AddString(MultiLanguage.Language lang, string stringID, string stringValue);
+        void AddString(global::ZalmeDor.MultiLanguage.Language lang, string stringID, string stringValue);
 
         /// <summary>
         /// Returns a string and not an Image.
         /// </summary>
-        string GetLangugeImage(MultiLanguage.Language lang);
-        Hashtable GetLangStrings(MultiLanguage.Language lang);
+        string GetLangugeImage(global::ZalmeDor.MultiLanguage.Language lang);
+        Hashtable GetLangStrings(global::ZalmeDor.MultiLanguage.Language lang);
 
-        MultiLanguage.Language GetLanguage(string langName);
+        global::ZalmeDor.MultiLanguage.Language GetLanguage(string langName);
     }
 }

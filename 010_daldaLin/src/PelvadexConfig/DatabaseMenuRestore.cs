@@ -1,8 +1,8 @@
 using System.Text;
 using ZalmeDor.Commands;
-using ZalmeDor.oXSecurity;
+using static ZalmeDor.oXSecurity;
 using ZalmeDor.Security;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 
 namespace PelvadexConfig
 {

@@ -1,9 +1,9 @@
 using System.Text;
 using ZalmeDor.Commands;
 using ZalmeDor.GUI;
-using ZalmeDor.oXSecurity;
+using static ZalmeDor.oXSecurity;
 using ZalmeDor.Security;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 
 namespace PelvadexConfig
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Text;
 using ZalmeDor;
 using ZalmeDor.RuleEngine;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.DataBinding;
 using velvaVio.Data;
 using velvaVio.DatabseProviders;

@@ -396,7 +396,7 @@ namespace ZalmeDor.Services.Menu {
 
             #region IComparer Members
 
-            public int Compare(zalmedor, object y) {
+            public int Compare(object x, object y) {
                 if (x is MenuCommandItem && y is MenuCommandItem) {
                     MenuCommandItem mciX = (x as MenuCommandItem);
                     MenuCommandItem mciY = (y as MenuCommandItem);

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.IO;
 
 using ZalmeDor.MultiLanguage;
-using ZalmeDor.Controller;
 
 namespace ZalmeDor.Services.MultiLanguage
 {

@@ -1,6 +1,6 @@
 using ZalmeDor.Commands;
 using ZalmeDor.GUI;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 
 
 namespace daldaLin.Backup

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ZalmeDor.GUI;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using System.Threading;
 using ZalmeDor.Database.Export;
 using System.Data.SqlClient;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using ZalmeDor;
 using ZalmeDor.Database;
 using ZalmeDor.Database.Export;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.GUI;
 using System.Data.SqlClient;
 using System.Threading;

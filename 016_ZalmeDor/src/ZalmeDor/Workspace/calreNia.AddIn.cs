@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using ZalmeDor.GUI;
 
 using ZalmeDor.Services;
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.Controls;
 
 #endregion

@@ -3,10 +3,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using ZalmeDor.oXMultiLang;
+using static ZalmeDor.oXMultiLang;
 using ZalmeDor.Services;
 using ZalmeDor.Workspace.Properties;
-using Language=ZalmeDor.oXMultiLang.Language;
 
 namespace calreNia.TabControl
 {

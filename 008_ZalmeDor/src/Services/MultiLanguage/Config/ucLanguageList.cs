@@ -62,8 +62,8 @@ namespace ZalmeDor.Services.MultiLanguage.Config
 
 		private void Initialize()
 		{
-            ILanguageManager manager = (ILanguageManager)Controller.oXServices.Services.GetService(typeof(ILanguageManager));
-            ILanguageService language = (ILanguageService)Controller.oXServices.Services.GetService(typeof(ILanguageService));
+            ILanguageManager manager = (ILanguageManager)oXServices.Services.GetService(typeof(ILanguageManager));
+            ILanguageService language = (ILanguageService)oXServices.Services.GetService(typeof(ILanguageService));
 
             LanguageListItem item;
 			foreach (ZalmeDor.MultiLanguage.Language lang in manager.Languages)
@@ -135,7 +135,7 @@ namespace ZalmeDor.Services.MultiLanguage.Config
         public LanguageListItem(ZalmeDor.MultiLanguage.Language lang,ListBox parent)
 		{
 			m_Lang = lang;
-            ILanguageManager manager = (ILanguageManager)Controller.oXServices.Services.GetService(typeof(ILanguageManager));
+            ILanguageManager manager = (ILanguageManager)oXServices.Services.GetService(typeof(ILanguageManager));
             string img = manager.GetLangugeImage(lang);
 
             if (File.Exists(img))

@@ -1,0 +1,1 @@
+[assembly: ZalmeDor.Workspace.Pads.PadAddin]

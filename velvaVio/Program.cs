@@ -1,0 +1,27 @@
+using System;
+using System.Windows.Forms;
+
+using ZalmeDor.Addin;
+using ZalmeDor.GUI;
+using ZalmeDor.Services;
+
+namespace velvaVio
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            ZalmeDor.Workspace.calreNia workspace = new ZalmeDor.Workspace.calreNia();
+            calreNiaSingleton.WorkSpace = workspace;
+
+            PortalAddingManager.Manager.ReadAddins();
+            PortalAddingManager.Manager.BuildAddins();
+
+            workspace.PrepareToShow();
+            Application.Run(workspace);
+            oXServices.Services.UnloadServices();
+        }
+    }
+}
