@@ -19,6 +19,9 @@ namespace velvaVio
             PortalAddingManager.Manager.ReadAddins();
             PortalAddingManager.Manager.BuildAddins();
 
+            if (!ZalmeDor.Database.daldaLin.Check())
+                return;
+
             workspace.PrepareToShow();
             Application.Run(workspace);
             oXServices.Services.UnloadServices();

@@ -26,7 +26,7 @@ namespace ElriLia
 
             // Sets the engine's static m_DBID before the engine is constructed. The static value
             // is shared by every engine instance.
-            CDBSynBaseEngine.m_DBID = daldaLin.DBID;
+            CDBSynBaseEngine.m_DBID = ZalmeDor.Database.daldaLin.DBID;
 
             m_DBSynEngine = new CDBSynClientEngine();
         }

@@ -97,7 +97,7 @@ namespace EvtaDor.DBSyn.Engine
                         }
                     }
                 }
-                string cons = daldaLin.CreateConnectionString(sqlDB); 
+                string cons = ZalmeDor.Database.daldaLin.CreateConnectionString(sqlDB); 
 
                 m_SqlConn = new SqlConnection(cons);
                 m_SqlConn.Open();
@@ -129,7 +129,7 @@ namespace EvtaDor.DBSyn.Engine
 
            try
             {               
-                CDBSynBaseEngine.ReadDBXML(ref m_NewDatabase, xmlFile);
+                CDBSynBaseEngine.ReadDBXML(out m_NewDatabase, xmlFile);
 
             }
             catch (Exception ex)

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using EvtaDor.DBSyn.Engine;
 
-using ZalmeDor.Controls.Cards;
 using ZalmeDor.Controls;
 using ZalmeDor.Database.Newdatabase;
 

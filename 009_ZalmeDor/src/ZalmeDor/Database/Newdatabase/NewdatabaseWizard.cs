@@ -5,9 +5,7 @@ using System.Xml.Serialization;
 
 using ZalmeDor;
 using ZalmeDor.Database;
-using ZalmeDor.Database.SQLServer;
 using ZalmeDor.Database.Newdatabase;
-using ZalmeDor.Database.Backup;
 using ZalmeDor.Controls.DBSynDB;
 
 
