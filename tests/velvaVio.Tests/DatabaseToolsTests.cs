@@ -1,0 +1,138 @@
+using System;
+using System.Collections;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Xml;
+using EvtaDor.DBSyn.Data;
+using EvtaDor.DBSyn.Engine;
+using Xunit;
+
+namespace velvaVio.Tests
+{
+    /// <summary>
+    /// The database tools (009/017) against the SQL Server stand-in: new database and update from the
+    /// shipped schema file, and the start-up check of the program.
+    /// </summary>
+    public class DatabaseToolsTests
+    {
+        private static readonly string StructFile = Path.Combine(TestEnv.BinDir, "PixelTVdbArchive", "EvtaDordbArchive_Struct.dat");
+
+        /// <summary>The client engine reading the shipped schema file (its own path is built with '\').</summary>
+        private class Engine : CDBSynClientEngine
+        {
+            public string Errors = "";
+
+            public Engine(SqlConnection conn)
+            {
+                m_SQL_DB_PATH = Path.GetDirectoryName(StructFile) + Path.DirectorySeparatorChar;
+                m_DBID = ZalmeDor.Database.daldaLin.DBID;
+                StatusTaskHandler none = delegate { };
+                CTaskHandlers h = new CTaskHandlers();
+                h.StartTask = h.DoneTask = h.ResetTasks = h.UpdateStep = none;
+                h.SetNrStepts = delegate { };
+                h.TaskMsg = delegate { };
+                h.ErrorMsg = delegate (int task, string msg) { if (msg != "") Errors += msg + "\n"; };
+                TaskHandlers = h;
+                Open(conn);
+            }
+        }
+
+        /// <summary>The user and password of the shipped Database.xml, on the stand-in's port.</summary>
+        private static string Login(string database)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.Load(Path.Combine(TestEnv.BinDir, "Database.xml"));
+            return string.Format("Data Source=127.0.0.1,{0};Initial Catalog={1};User ID={2};Password={3}",
+                TestEnv.SqlPort, database, xml.SelectSingleNode("//UserID").InnerText,
+                ZalmeDor.Security.Encrypt.EncryptString(xml.SelectSingleNode("//Password").InnerText));
+        }
+
+        /// <summary>The stand-in's data folder: the argument after its port on its command line.</summary>
+        private static string SqlDataDir()
+        {
+            foreach (string proc in Directory.GetDirectories("/proc"))
+            {
+                string[] args;
+                try { args = File.ReadAllText(Path.Combine(proc, "cmdline")).Split('\0'); }
+                catch (Exception) { continue; }
+                int i = Array.IndexOf(args, TestEnv.SqlPort.ToString());
+                if (i > 0 && i + 1 < args.Length && args[i - 1].Contains("SqlServer"))
+                    return args[i + 1];
+            }
+            return null;
+        }
+
+        private static string NewDatabase(SqlConnection master)
+        {
+            string name = "dbTools" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string version;
+            Engine engine = new Engine(master);
+            engine.CreateNewDatabase(name, out version);
+            Assert.Equal("", engine.Errors);
+            return name;
+        }
+
+        private static object Scalar(SqlConnection conn, string sql)
+        {
+            return new SqlCommand(sql, conn).ExecuteScalar();
+        }
+
+        [Fact]
+        public void NewDatabaseHasTheSchemaFileTablesAndSeedRows()
+        {
+            CDatabase schema;
+            CDBSynBaseEngine.ReadDBXML(out schema, StructFile);
+            using (SqlConnection master = new SqlConnection(Login("master")))
+            {
+                master.Open();
+                string name = NewDatabase(master);
+                using (SqlConnection db = new SqlConnection(Login(name)))
+                {
+                    db.Open();
+                    ArrayList tables = SQLQuery.GetTableNames(db, name);
+                    foreach (CTable table in schema.Tables)
+                        Assert.Contains(table.TABLE_NAME, tables.ToArray());
+                    Assert.Equal(schema.DATABASE_VERZION, SQLQuery.GetDatabaseVersion(db));
+                    Assert.True(SQLQuery.isValidDatabase(db, name));
+                    Assert.Equal(1, Scalar(db, "SELECT COUNT(*) FROM tblLice WHERE Lice=N'admin' AND Aktivna='D'"));
+                    Assert.Equal(1, Scalar(db, "SELECT COUNT(*) FROM tblDefaultKonfiguracija WHERE ImeID=N'UPISENROK'"));
+                }
+            }
+        }
+
+        [Fact]
+        public void UpdateBringsAColumnBackAndWritesVersionAndBackup()
+        {
+            CDatabase schema;
+            CDBSynBaseEngine.ReadDBXML(out schema, StructFile);
+            CTable table = (CTable)schema.Tables[schema.Tables.Count - 1];
+            string column = ((CColumn)table.Columns[table.Columns.Count - 1]).COLUMN_NAME;
+            using (SqlConnection master = new SqlConnection(Login("master")))
+            {
+                master.Open();
+                string name = NewDatabase(master);
+                using (SqlConnection db = new SqlConnection(Login(name)))
+                {
+                    db.Open();
+                    new SqlCommand("ALTER TABLE " + table.TABLE_NAME + " DROP COLUMN " + column, db).ExecuteNonQuery();
+                    new SqlCommand("UPDATE tblDBProperty SET Value='0.9' WHERE Property='DBVERSION'", db).ExecuteNonQuery();
+                }
+
+                Engine engine = new Engine(master);
+                Assert.True(engine.SynDatabase(name, schema.DATABASE_VERZION), engine.Errors);
+                Assert.True(engine.RunSynDBSQL(name), engine.Errors);
+
+                using (SqlConnection db = new SqlConnection(Login(name)))
+                {
+                    db.Open();
+                    ArrayList columns = SQLQuery.GetTableColumns(db, name, table.TABLE_NAME);
+                    Assert.Contains(columns.ToArray(), c => ((CColumn)c).COLUMN_NAME == column);
+                    Assert.Equal(schema.DATABASE_VERZION, SQLQuery.GetDatabaseVersion(db));
+                }
+                Assert.True(File.Exists(Path.Combine(SqlDataDir(), name + "_BACKUP.bak")));
+            }
+        }
+    }
+}
