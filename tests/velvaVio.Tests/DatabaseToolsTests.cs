@@ -134,5 +134,83 @@ namespace velvaVio.Tests
                 Assert.True(File.Exists(Path.Combine(SqlDataDir(), name + "_BACKUP.bak")));
             }
         }
+    
+        /// <summary>The window title a text id gets from the shipped English language file (else the id).</summary>
+        private static string Title(string strId)
+        {
+            string file = Path.Combine(TestEnv.BinDir, "Language", "velvaVio", "English.xml");
+            XmlNode node = null;
+            if (File.Exists(file))
+            {
+                XmlDocument xml = new XmlDocument();
+                xml.Load(file);
+                node = xml.SelectSingleNode("//*[@ID='" + strId + "']");
+            }
+            return node == null ? strId : node.InnerText;
+        }
+
+        /// <summary>
+        /// Starts the program from a copy of its folder with the given Database.xml settings and tells
+        /// whether the window titled by strId comes up.
+        /// </summary>
+        private static bool StartShows(string server, string database, string workYear, string version, string strId)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "velvaVioCheck" + Guid.NewGuid().ToString("N"));
+            foreach (string file in Directory.GetFiles(TestEnv.BinDir, "*", SearchOption.AllDirectories))
+            {
+                string target = dir + file.Substring(TestEnv.BinDir.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            XmlDocument xml = new XmlDocument();
+            xml.Load(Path.Combine(dir, "Database.xml"));
+            xml.SelectSingleNode("//Server").InnerText = server;
+            xml.SelectSingleNode("//Database").InnerText = database;
+            xml.SelectSingleNode("//WorkYear").InnerText = workYear;
+            xml.SelectSingleNode("//DatabaseVersion").InnerText = version;
+            xml.Save(Path.Combine(dir, "Database.xml"));
+
+            ProcessStartInfo start = new ProcessStartInfo("mono", "velvaVio.exe");
+            start.WorkingDirectory = dir;
+            start.UseShellExecute = false;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process program = Process.Start(start))
+            {
+                try
+                {
+                    for (int i = 0; i < 90 && !program.HasExited; i++)
+                    {
+                        Thread.Sleep(1000);
+                        Process search = Process.Start(new ProcessStartInfo("xdotool", "search --name \"^" + Title(strId) + "$\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                        string found = search.StandardOutput.ReadToEnd();
+                        search.WaitForExit();
+                        if (found.Trim() != "")
+                            return true;
+                    }
+                    return false;
+                }
+                finally
+                {
+                    if (!program.HasExited)
+                        program.Kill();
+                    program.WaitForExit();
+                    Directory.Delete(dir, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void StartUpCheckShowsTheWizardTheDatabaseNeeds()
+        {
+            string server = "127.0.0.1," + TestEnv.SqlPort;
+            Assert.True(StartShows("127.0.0.1,1", "dbTools", "x", "1.0.0", "STR_Select_SQLServer"));
+            Assert.True(StartShows(server, "dbTools", Guid.NewGuid().ToString("N"), "1.0.0", "STR_NewDatabase"));
+            using (SqlConnection master = new SqlConnection(Login("master")))
+            {
+                master.Open();
+                string name = NewDatabase(master);
+                Assert.True(StartShows(server, "dbTools", name.Substring("dbTools".Length), "9.9.9", "STR_UpdateDatabase"));
+            }
+        }
     }
 }
