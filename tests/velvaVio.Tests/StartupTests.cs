@@ -1,14 +1,74 @@
-using System.IO;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using Xunit;
+using ZalmeDor;
+using ZalmeDor.Addin;
+using ZalmeDor.GUI;
+using ZalmeDor.Services;
 
 namespace velvaVio.Tests
 {
     public class StartupTests
     {
-        [Fact]
-        public void BinHoldsTheProgram()
+        /// <summary>Starts the framework in the program's domain as Main does, up to the shown window.</summary>
+        public class StartupProbe : MarshalByRefObject
         {
-            Assert.True(File.Exists(Path.Combine(TestEnv.BinDir, "velvaVio.exe")));
+            public string[] Start()
+            {
+                ZalmeDor.Workspace.calreNia workspace = new ZalmeDor.Workspace.calreNia();
+                calreNiaSingleton.WorkSpace = workspace;
+                PortalAddingManager.Manager.ReadAddins();
+                PortalAddingManager.Manager.BuildAddins();
+                workspace.PrepareToShow();
+
+                List<string> seen = new List<string>();
+                foreach (ToolStripMenuItem top in workspace.MainMenuStrip.Items)
+                {
+                    seen.Add(top.Text);
+                    foreach (ToolStripItem item in top.DropDownItems)
+                        seen.Add(top.Text + "/" + item.Text);
+                }
+                foreach (IPadContent pad in workspace.Pads)
+                    seen.Add("pad:" + pad.Title);
+                workspace.Dispose();
+                return seen.ToArray();
+            }
+
+            public string[] Texts(string[] ids)
+            {
+                string[] texts = new string[ids.Length];
+                for (int i = 0; i < ids.Length; i++)
+                    texts[i] = oXMultiLang.Language.GetString(ids[i]);
+                oXServices.Services.UnloadServices();
+                return texts;
+            }
+        }
+
+        [Fact]
+        public void MainWindowGetsMenusAndPadsFromTheAddins()
+        {
+            using (ProgramDomain domain = new ProgramDomain())
+            {
+                string[] seen = domain.Create<StartupProbe>().Start();
+                Assert.Equal(new[] { "File", "File/New", "File/Save", "File/Close", "File/Exit" },
+                    Array.FindAll(seen, s => s.StartsWith("File")));
+                Assert.Contains("Updates", seen);
+                Assert.Contains("Candidate", seen);
+                Assert.Contains("Options", seen);
+                Assert.Contains("pad:Updates", seen);
+                Assert.Contains("pad:Candidate", seen);
+            }
+        }
+
+        [Fact]
+        public void LanguageFilesGiveTextsAndUnknownKeysComeBack()
+        {
+            using (ProgramDomain domain = new ProgramDomain())
+            {
+                string[] texts = domain.Create<StartupProbe>().Texts(new[] { "STR_File", "STR_Izlez_Potvrda", "STR_NoSuchKey" });
+                Assert.Equal(new[] { "File", "Do you want to exit the program?", "STR_NoSuchKey" }, texts);
+            }
         }
     }
 }
