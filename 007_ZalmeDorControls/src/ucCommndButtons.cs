@@ -164,7 +164,7 @@ namespace ZalmeDor.Controls
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-            Log.Info("ucCommndButtons 1");
+            oXLog.Log.Info("ucCommndButtons 1");
 
             // If the service is not registered, the images loaded in InitializeComponent stay in
             // place.
@@ -176,7 +176,7 @@ namespace ZalmeDor.Controls
 				lblEdit.Image = resources.GetBitmap("BMP_Edit_Button");
 				lblNew.Image = resources.GetBitmap("BMP_New_Button");
                 lblSave.Image = resources.GetBitmap("BMP_Save_Button");
-                Log.Info("ucCommndButtons 2");
+                oXLog.Log.Info("ucCommndButtons 2");
 			}
 
 			m_ToolTip.SetToolTip(lblCancel, oXMultiLang.Language.GetString("STR_Tooltip_Cancel_Button"));
@@ -184,7 +184,7 @@ namespace ZalmeDor.Controls
 			m_ToolTip.SetToolTip(lblEdit, oXMultiLang.Language.GetString("STR_Tooltip_Edit_Button"));
 			m_ToolTip.SetToolTip(lblNew, oXMultiLang.Language.GetString("STR_Tooltip_New_Button"));
 			m_ToolTip.SetToolTip(lblSave, oXMultiLang.Language.GetString("STR_Tooltip_Save_Button"));
-            Log.Info("ucCommndButtons 3");
+            oXLog.Log.Info("ucCommndButtons 3");
 			// Set events
 			foreach (Control con in panel1.Controls)
 			{

@@ -36,7 +36,10 @@ namespace ZalmeDor
                     lock (lockObj)
                     {
                         if (m_Factory == null)
+                        {
                             m_Factory = new CDGCollumnFactory();
+                            m_Factory.Add(new ZalmeDor.Controls.DGVDatabaseCollumnBuilder());
+                        }
                     }
                 }
 

@@ -31,6 +31,15 @@ namespace ZalmeDor.Controls
             set { m_iBindingControl = value; }
         }
 
+        protected override void OnCheckedChanged(System.EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            if (m_iBindingControl != null)
+            {
+                m_iBindingControl.WriteValue();
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             // The binding control is released on both the dispose and finalizer paths, and set to
