@@ -338,6 +338,10 @@ namespace ZalmeDor.Controls
 				return;
 			}
 
+			// The control shows the record again: a cancelled edit leaves the typed text in the
+			// control on Mono, where resetting the current item does not push it back.
+			ReadValue();
+
 			PropertyInfo pi = m_Owner.GetType().GetProperty("ReadOnly");
 			if(pi != null)
 			{

@@ -263,6 +263,37 @@ namespace ZalmeDor.DataBinding
             get { return m_SortProperty; }
         }
 
+        protected object m_LastCurrent;
+
+        /// <summary>
+        /// Mono's BindingSource raises no CurrentChanged when a list change alone gives a new
+        /// current item (the first item added to an empty list, a clear); it is raised here then,
+        /// once, so the rules' target and the popups' name labels follow Current.
+        /// </summary>
+        protected override void OnListChanged(ListChangedEventArgs e)
+        {
+            base.OnListChanged(e);
+            // (Mono sets DataSource before it creates its CurrencyManager, and its Current
+            // throws while the position is out of step with the list.)
+            if (this.CurrencyManager == null)
+            {
+                return;
+            }
+            int position = this.Position;
+            object current = (position >= 0 && position < this.List.Count) ? this.List[position] : null;
+            if (!object.ReferenceEquals(current, m_LastCurrent))
+            {
+                this.OnCurrentChanged(EventArgs.Empty);
+            }
+        }
+
+        protected override void OnCurrentChanged(EventArgs e)
+        {
+            int position = this.Position;
+            m_LastCurrent = (position >= 0 && position < this.List.Count) ? this.List[position] : null;
+            base.OnCurrentChanged(e);
+        }
+
         /// <summary>
         /// Copies the items, sorts the copy and re-adds them, then raises one Reset so bound views
         /// redraw once after the rebuild.
