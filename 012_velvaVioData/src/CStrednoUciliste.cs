@@ -1,4 +1,3 @@
-using oXDB;
 
 namespace velvaVio.Data
 {

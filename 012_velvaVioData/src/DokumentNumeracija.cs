@@ -1,6 +1,5 @@
 using velvaVio;
 using ZalmeDor;
-using oXBase.Data;
 
 namespace velvaVio.Data
 {

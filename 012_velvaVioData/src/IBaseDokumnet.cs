@@ -1,5 +1,4 @@
 using System;
-using oXBase.Data;
 
 namespace velvaVio.Data
 {

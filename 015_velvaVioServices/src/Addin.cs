@@ -1,5 +1,4 @@
 using ZalmeDor;
-using ZalmeDor.Manage;
 using ZalmeDor.Services;
 
 namespace velvaVio.Services

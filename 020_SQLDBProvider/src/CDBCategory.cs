@@ -7,7 +7,6 @@ using ZalmeDor.DatabaseProvider;
 using System.Data.SqlClient;
 using System.Data;
 using ZalmeDor;
-using oXCore;
 using System.Collections;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using velvaVio.DatabseProviders;
-using oXCore;
 
 namespace SQLDBProvider
 {

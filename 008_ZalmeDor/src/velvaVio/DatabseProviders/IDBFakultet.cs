@@ -1,0 +1,9 @@
+namespace velvaVio.DatabseProviders
+{
+    /// <summary>
+    /// Faculties (tblFakultet).
+    /// </summary>
+    public interface IDBFakultet
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace velvaVio.DatabseProviders
+{
+    /// <summary>
+    /// The institution record (tblKorisnik).
+    /// </summary>
+    public interface IDBKorisnik
+    {
+    }
+}

@@ -1,0 +1,1 @@
+[assembly: velvaVio.Services.Addin]

@@ -1,0 +1,1 @@
+[assembly: SQLDBProvider.SQLDBProviderAddin]
