@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 
+using ZalmeDor;
 using ZalmeDor.Addin;
 using ZalmeDor.GUI;
 using ZalmeDor.Services;
@@ -18,6 +19,9 @@ namespace velvaVio
 
             PortalAddingManager.Manager.ReadAddins();
             PortalAddingManager.Manager.BuildAddins();
+            oXDBProviderManager.DBProviders.InitializeProvider(null);
+            if (!Login.Run())
+                return;
 
             workspace.PrepareToShow();
             Application.Run(workspace);

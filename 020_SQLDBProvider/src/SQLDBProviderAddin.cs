@@ -37,6 +37,7 @@ namespace SQLDBProvider
             dbProviderManager.AddProvider(new CDBSecuriyGroup());
             dbProviderManager.AddProvider(new CBDFakultet());
             dbProviderManager.AddProvider(new CDBKandidatiFilter());
+            dbProviderManager.AddProvider(new CDBDGVColumn());
             // Attaches the filled manager only after every provider has been added to it.
             oXDBProviderManager.AttachDBProviderManager(dbProviderManager);
           
