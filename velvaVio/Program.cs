@@ -19,6 +19,8 @@ namespace velvaVio
 
             PortalAddingManager.Manager.ReadAddins();
             PortalAddingManager.Manager.BuildAddins();
+            if (!ZalmeDor.Database.daldaLin.Check())
+                return;
             oXDBProviderManager.DBProviders.InitializeProvider(null);
             if (!Login.Run())
                 return;
