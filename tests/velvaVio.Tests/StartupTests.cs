@@ -9,6 +9,7 @@ using ZalmeDor.Services;
 
 namespace velvaVio.Tests
 {
+    [Collection("Database")]
     public class StartupTests
     {
         /// <summary>Starts the framework in the program's domain as Main does, up to the shown window.</summary>
@@ -20,6 +21,8 @@ namespace velvaVio.Tests
                 calreNiaSingleton.WorkSpace = workspace;
                 PortalAddingManager.Manager.ReadAddins();
                 PortalAddingManager.Manager.BuildAddins();
+                oXDBProviderManager.DBProviders.InitializeProvider(null);
+                Login.LogIn("admin", "");
                 workspace.PrepareToShow();
 
                 List<string> seen = new List<string>();
