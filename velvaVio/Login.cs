@@ -17,9 +17,10 @@ namespace velvaVio
         /// <summary>Shows the login dialog; false when the user cancels it.</summary>
         public static bool Run()
         {
-            LoginDialog content = new LoginDialog();
-            IWorkspaceDialog dialog = calreNiaSingleton.WorkSpace.CreateDialog(content);
-            return dialog.ShowWorkspaceDialog() == DialogResult.OK;
+            using (IWorkspaceDialog dialog = calreNiaSingleton.WorkSpace.CreateDialog(new LoginDialog()))
+            {
+                return dialog.ShowWorkspaceDialog() == DialogResult.OK;
+            }
         }
 
         /// <summary>

@@ -31,36 +31,36 @@ namespace velvaVio
             // lblLice
             // 
             this.lblLice.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.lblLice.Location = new System.Drawing.Point(3, 16);
+            this.lblLice.Location = new System.Drawing.Point(3, 10);
             this.lblLice.Name = "lblLice";
-            this.lblLice.Size = new System.Drawing.Size(120, 13);
+            this.lblLice.Size = new System.Drawing.Size(100, 20);
             this.lblLice.STR_ID = "Lice";
             this.lblLice.TabIndex = 0;
             this.lblLice.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
             // txtLice
             // 
-            this.txtLice.Location = new System.Drawing.Point(129, 10);
+            this.txtLice.Location = new System.Drawing.Point(105, 10);
             this.txtLice.Name = "txtLice";
-            this.txtLice.Size = new System.Drawing.Size(180, 21);
+            this.txtLice.Size = new System.Drawing.Size(170, 21);
             this.txtLice.TabIndex = 1;
             // 
             // lblPassword
             // 
             this.lblPassword.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.lblPassword.Location = new System.Drawing.Point(3, 43);
+            this.lblPassword.Location = new System.Drawing.Point(3, 37);
             this.lblPassword.Name = "lblPassword";
-            this.lblPassword.Size = new System.Drawing.Size(120, 13);
+            this.lblPassword.Size = new System.Drawing.Size(100, 20);
             this.lblPassword.STR_ID = "STR_Password";
             this.lblPassword.TabIndex = 2;
             this.lblPassword.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
             // txtPassword
             // 
-            this.txtPassword.Location = new System.Drawing.Point(129, 37);
+            this.txtPassword.Location = new System.Drawing.Point(105, 37);
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.PasswordChar = '*';
-            this.txtPassword.Size = new System.Drawing.Size(180, 21);
+            this.txtPassword.Size = new System.Drawing.Size(170, 21);
             this.txtPassword.TabIndex = 3;
             this.txtPassword.KeyDown += new KeyEventHandler(this.txtPassword_KeyDown);
             // 
@@ -71,7 +71,7 @@ namespace velvaVio
             this.Controls.Add(this.lblPassword);
             this.Controls.Add(this.txtPassword);
             this.Name = "LoginDialog";
-            this.Size = new System.Drawing.Size(320, 70);
+            this.Size = new System.Drawing.Size(280, 75);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
