@@ -349,7 +349,7 @@ namespace ZalmeDor.Addin
 
                     // A child element with no assembly attribute makes the whole description file
                     // fail.
-                    pAddin.Runtime.RuntimeAssemblies.Add( path + "\\" + assemblyFileName );
+                    pAddin.Runtime.RuntimeAssemblies.Add( Path.Combine(path, assemblyFileName) );
                 }
             }
         }
