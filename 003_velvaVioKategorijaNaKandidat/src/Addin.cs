@@ -1,6 +1,5 @@
 namespace velvaVio.KategorijaNaKandidat
 {
-    using ZalmeDor.Menu;
     using ZalmeDor;
 
 	

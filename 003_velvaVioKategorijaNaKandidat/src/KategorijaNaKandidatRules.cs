@@ -5,7 +5,7 @@ namespace velvaVio.KategorijaNaKandidat
     using System.Windows.Forms;
     using System.ComponentModel;
     using ZalmeDor.DataBinding;
-    using ZalmeDor.oXMultiLang;
+    using static ZalmeDor.oXMultiLang;
     using velvaVio.Data;
     using velvaVio.DatabseProviders;
 

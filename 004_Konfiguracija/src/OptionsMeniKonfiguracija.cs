@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using ZalmeDor.DataBinding;
 using ZalmeDor.GUI;
-using ZalmeDor.Helpers;
 using ZalmeDor.Commands;
 using ZalmeDor.Security;
 using static ZalmeDor.oXSecurity;

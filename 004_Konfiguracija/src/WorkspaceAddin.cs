@@ -1,7 +1,6 @@
 using System;
 using ZalmeDor.DataBinding;
 using ZalmeDor.GUI;
-using ZalmeDor.Helpers;
 using ZalmeDor.Commands;
 using ZalmeDor.Security;
 using velvaVio.Data;

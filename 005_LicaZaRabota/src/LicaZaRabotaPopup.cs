@@ -1,7 +1,6 @@
 using velvaVio.Data;
 using velvaVio.DatabseProviders;
 using ZalmeDor;
-using ZalmeDor.Grid.Column;
 
 namespace LicaZaRabota
 {

@@ -7,11 +7,11 @@ using ZalmeDor.GUI;
 namespace velvaVio.Dialogs
 {
 	// extends UserControl. No visual inheritance.
-	public class BaseDialog : UserControl, System.IDisposable
+	public class ucBaseDialog : UserControl, IDialogContent
 	{
 		private ZalmeDor.GUI.IWorkspaceDialog _wsdialog;
 
-		protected BaseDialog()
+		protected ucBaseDialog()
 		{
 			//
 			// This call is required by the Windows Form Designer.
@@ -20,7 +20,7 @@ namespace velvaVio.Dialogs
 
 		}
 
-		~BaseDialog() { }
+		~ucBaseDialog() { }
 		#region Properties
 		/// <summary>
 		/// Lets hosts use the dialog as a plain Control.

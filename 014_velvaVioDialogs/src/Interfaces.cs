@@ -6,7 +6,7 @@ namespace velvaVio.Dialogs
 	/// <summary>
 	/// Only the total and the text are settable; grade counts are read-only.
 	/// </summary>
-	public interface IBrojOtcenkiSrednoDialog : System.IDisposable
+	public interface IBrojOtcenkiSrednoDialog : IDialogContent
 	{
 		int VkupnoOtcenki { get; set; }
 
@@ -20,5 +20,12 @@ namespace velvaVio.Dialogs
 	public interface IProsekNaOtcenki : IBrojOtcenkiSrednoDialog
 	{
 		float Prosek { get; }
+	}
+
+	/// <summary>
+	/// The change-password dialog, found in the dialog factory by this name.
+	/// </summary>
+	public interface IChangeLicePassword : IDialogContent
+	{
 	}
 }

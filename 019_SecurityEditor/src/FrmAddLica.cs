@@ -6,8 +6,6 @@ using System.ComponentModel;
 using ZalmeDor;
 using static ZalmeDor.oXMultiLang;
 using velvaVio.Data;
-using ZalmeDor.MERMERMain;
-using ZalmeDor.DBProviders;
 using velvaVio.DatabseProviders;
 using ZalmeDor.DataBinding;
 using ZalmeDor.GUI;

@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using ZalmeDor;
 using static ZalmeDor.oXMultiLang;
 using ZalmeDor.DataBinding;
-using ZalmeDor.Utils;
 using velvaVio.DatabseProviders;
-using ZalmeDor.Data;
-using ZalmeDor.Sistem;
 namespace SecurityEditor
 {
     /// <summary>

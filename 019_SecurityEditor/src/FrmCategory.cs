@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using ZalmeDor;
 using velvaVio.Data;
-using ZalmeDor.MERMERMain;
-using ZalmeDor.DBProviders;
 using velvaVio.DatabseProviders;
 using ZalmeDor.DataBinding;
 using ZalmeDor.GUI;

@@ -27,7 +27,7 @@ namespace SecurityEditor
             // Податочен идентификатор
             ImageID = "";
             // Патека на привилегија
-            PermissionPath = "velvaVio\\Options\\SecurutyEditor\\";
+            PermissionPath = "velvaVio\\Options\\SecurityEditor\\";
         }
 
         /// <summary>

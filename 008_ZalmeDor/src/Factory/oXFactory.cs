@@ -54,4 +54,37 @@ namespace ZalmeDor.Factory
         }
         
     }
+
+    /// <summary>
+    /// Holds one factory of the given class per TFactory/TObj/TBuilder triple, made on first
+    /// access.
+    /// </summary>
+    public class oXFactory<TFactory, TObj, TBuilder>
+          where TFactory : IBaseFactory<TObj, TBuilder>, new()
+          where TBuilder : IBaseBuilder<TObj>
+    {
+        protected static TFactory m_Factory = default(TFactory);
+
+        protected static object objLock = new Object();
+
+        protected oXFactory() { }
+
+        public static TFactory Factory
+        {
+            get
+            {
+                if (m_Factory == null)
+                {
+                    lock (objLock)
+                    {
+                        if (m_Factory == null)
+                        {
+                            m_Factory = new TFactory();
+                        }
+                    }
+                }
+                return m_Factory;
+            }
+        }
+    }
 }

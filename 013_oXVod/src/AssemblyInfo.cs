@@ -1,0 +1,1 @@
+[assembly: oXVod.Dialogs.Addin]

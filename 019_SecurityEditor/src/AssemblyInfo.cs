@@ -1,0 +1,1 @@
+[assembly: SecurityEditor.Addin]
