@@ -1,6 +1,7 @@
 using velvaVio.Data;
 using velvaVio.DatabseProviders;
 using ZalmeDor;
+using LiceBindingSource = SecurityEditor.LicaBindingSource;
 
 namespace LicaZaRabota
 {

@@ -13,6 +13,7 @@ using ZalmeDor.GUI;
 using velvaVio.DatabseProviders;
 using velvaVio.Data;
 using static ZalmeDor.oXDBProviderManager;
+using LiceBindingSource = SecurityEditor.LicaBindingSource;
 
 namespace LicaZaRabota
 {
