@@ -59,8 +59,7 @@ namespace NovKandidat
             //vo zavisnost od brojot na nasioki za kandidatot generiraj
             //popup.
             int count = dbnasoka.GetAll().Count;
-            // The loop ends after its first pass, so at most one text box is made, and none when
-            // there are no programmes.
+            // One text box per programme, none when there are no programmes.
             for (int i = 0; i < count; i++)
             {
                 m_PopupControler = new PopupFormControler();
@@ -80,8 +79,6 @@ namespace NovKandidat
 
                 // Called once by hand so the popup is tied to this box before it first gets focus.
                 txt_GotFocus(txt, EventArgs.Empty);
-
-                break;
             }
         }
         oXEditNavigateEx m_EditNavigate;

@@ -17,7 +17,7 @@ namespace velvaVio.Kandidat
         public KandidatPopup() : base()
         {            
             m_KandidatBindingSource = new KandidatBindingSource();                        
-            this.ValueMember = "Oznaka";
+            this.ValueMember = "UpisenBroj";
             this.DataMember = "Ime";
             this.BindCollumnAttributeType = typeof(KandidatCollumnAtrribute);
             this.BindingSource = m_KandidatBindingSource;

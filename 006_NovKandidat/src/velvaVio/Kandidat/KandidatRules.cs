@@ -163,8 +163,8 @@ namespace velvaVio.Kandidat
             CKandidat kandidat = target as CKandidat;
 
             // VisokoVisoObrazovanie and StranskaDiploma candidates skip the subject-count check.
-            if (kandidat.TipNaBodiranje != KandidatTipNaBoduvanjeEnum.VisokoVisoObrazovanie &&
-                kandidat.TipNaBodiranje != KandidatTipNaBoduvanjeEnum.StranskaDiploma)
+            if (kandidat.TipNaBodiranje != KandidatTipNaBoduvanjeEnum.ВисокоИлиВишоОбразование &&
+                kandidat.TipNaBodiranje != KandidatTipNaBoduvanjeEnum.СтранскаДипломаПред2007)
             {
 
                 // The count must be positive and equal the sum of Petki, Cetvorki, Trojki and
@@ -194,7 +194,7 @@ namespace velvaVio.Kandidat
         {
             CKandidat kandidat = target as CKandidat;
 
-            if (kandidat.TipNaBodiranje == KandidatTipNaBoduvanjeEnum.DrzavnaMatura)
+            if (kandidat.TipNaBodiranje == KandidatTipNaBoduvanjeEnum.ДржавнаМатура)
             {
                 CBodiranje bodiranje = kandidat.Bodiranje;
                 // A rank is required only when the external subject has a grade above 0. A rank of
@@ -221,7 +221,7 @@ namespace velvaVio.Kandidat
         {
             CKandidat kandidat = target as CKandidat;
             // Applies only to StrednoObrazovanieStaro, which needs all four subjects named.
-            if (kandidat.TipNaBodiranje == KandidatTipNaBoduvanjeEnum.StrednoObrazovanieStaro)
+            if (kandidat.TipNaBodiranje == KandidatTipNaBoduvanjeEnum.СредноПред2007)
             {
                 CBodiranje bodiranje = kandidat.Bodiranje;
                 if (bodiranje.Predmet1 == null || bodiranje.Predmet1.Length <= 0) return false;
@@ -237,8 +237,8 @@ namespace velvaVio.Kandidat
             CKandidat kandidat = target as CKandidat;
 
             // Only these two types are checked. VisokoVisoObrazovanie is not among them.
-            if (kandidat.TipNaBodiranje == KandidatTipNaBoduvanjeEnum.VisokoObrazovanie ||
-                kandidat.TipNaBodiranje == KandidatTipNaBoduvanjeEnum.VisokoStrucnoObrazovanie)
+            if (kandidat.TipNaBodiranje == KandidatTipNaBoduvanjeEnum.УчилишнаМатура ||
+                kandidat.TipNaBodiranje == KandidatTipNaBoduvanjeEnum.ЗавршенИспит)
             {
                 CBodiranje bodiranje = kandidat.Bodiranje;
                 if (bodiranje.ZadolzitelenPredmet == null || bodiranje.ZadolzitelenPredmet.Length <= 0) return false;
