@@ -8,7 +8,7 @@ namespace velvaVio
     /// <summary>
     /// Operator name and password; OK is refused with a message until they are right.
     /// </summary>
-    public class LoginDialog : velvaVio.Dialogs.BaseDialog, IDialogContent
+    public class LoginDialog : velvaVio.Dialogs.ucBaseDialog, IDialogContent
     {
         private ZalmeDor.Controls.oXMultilangLabel lblLice;
         private ZalmeDor.Controls.oXMultilangLabel lblPassword;

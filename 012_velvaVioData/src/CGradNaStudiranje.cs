@@ -17,16 +17,34 @@ namespace velvaVio.Data
             set { m_ID = value; }
         }
 
+        [GradNaStudiranjeCollumnAtrribute("STR_OZNAKA")]
         public string Oznaka
         {
             get { return m_Oznaka; }
             set { m_Oznaka = value; }
         }
 
+        [GradNaStudiranjeCollumnAtrribute("STR_IME")]
         public string Ime
         {
             get { return m_Ime; }
             set { m_Ime = value; }
+        }
+    }
+
+    /// <summary>
+    /// Marks the columns the GradNaStudiranje picker shows.
+    /// </summary>
+    [System.AttributeUsage(System.AttributeTargets.Property)]
+    public class GradNaStudiranjeCollumnAtrribute : ZalmeDor.DataBinding.oXDataGridCollumnAttribute
+    {
+        public GradNaStudiranjeCollumnAtrribute()
+        {
+        }
+
+        public GradNaStudiranjeCollumnAtrribute(string headerText)
+        {
+            m_HeaderText = headerText;
         }
     }
 }

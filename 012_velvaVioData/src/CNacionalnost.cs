@@ -17,16 +17,34 @@ namespace velvaVio.Data
             set { m_ID = value; }
         }
 
+        [NacionalnostCollumnAtrribute("STR_OZNAKA")]
         public string Oznaka
         {
             get { return m_Oznaka; }
             set { m_Oznaka = value; }
         }
 
+        [NacionalnostCollumnAtrribute("STR_IME")]
         public string Ime
         {
             get { return m_Ime; }
             set { m_Ime = value; }
+        }
+    }
+
+    /// <summary>
+    /// Marks the columns the Nacionalnost picker shows.
+    /// </summary>
+    [System.AttributeUsage(System.AttributeTargets.Property)]
+    public class NacionalnostCollumnAtrribute : ZalmeDor.DataBinding.oXDataGridCollumnAttribute
+    {
+        public NacionalnostCollumnAtrribute()
+        {
+        }
+
+        public NacionalnostCollumnAtrribute(string headerText)
+        {
+            m_HeaderText = headerText;
         }
     }
 }

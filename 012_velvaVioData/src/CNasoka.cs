@@ -17,16 +17,34 @@ namespace velvaVio.Data
             set { m_ID = value; }
         }
 
+        [NasokaCollumnAtrribute("STR_OZNAKA")]
         public string Oznaka
         {
             get { return m_Oznaka; }
             set { m_Oznaka = value; }
         }
 
+        [NasokaCollumnAtrribute("STR_IME")]
         public string Ime
         {
             get { return m_Ime; }
             set { m_Ime = value; }
+        }
+    }
+
+    /// <summary>
+    /// Marks the columns the Nasoka picker shows.
+    /// </summary>
+    [System.AttributeUsage(System.AttributeTargets.Property)]
+    public class NasokaCollumnAtrribute : ZalmeDor.DataBinding.oXDataGridCollumnAttribute
+    {
+        public NasokaCollumnAtrribute()
+        {
+        }
+
+        public NasokaCollumnAtrribute(string headerText)
+        {
+            m_HeaderText = headerText;
         }
     }
 }

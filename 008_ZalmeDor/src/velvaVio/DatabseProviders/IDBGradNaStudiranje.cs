@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using velvaVio.Data;
 
 namespace velvaVio.DatabseProviders
@@ -8,5 +9,7 @@ namespace velvaVio.DatabseProviders
     public interface IDBGradNaStudiranje
     {
         CGradNaStudiranje Find(int id);
+        List<CGradNaStudiranje> GetAll();
+        List<CGradNaStudiranje> ApplyFilter(string dataPropertyName, string expresion);
     }
 }

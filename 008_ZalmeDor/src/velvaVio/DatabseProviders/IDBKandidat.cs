@@ -16,5 +16,6 @@ namespace velvaVio.DatabseProviders
         CKandidat FindByEMBG(string embg);
         List<CKandidat> ApplyFilter(string dataPropertyName, string expresion);
         List<CKandidat> SearchByFilter(CKandidatSearch kandSearch, string orderByPropertyName);
+        KanidatMetaData GetMetaData(int kandidatID);
     }
 }

@@ -10,5 +10,6 @@ namespace velvaVio.DatabseProviders
     {
         List<CNasoka> GetAll();
         CNasoka Find(int id);
+        List<CNasoka> ApplyFilter(string dataPropertyName, string expresion);
     }
 }
