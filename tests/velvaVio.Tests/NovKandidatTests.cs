@@ -156,13 +156,13 @@ namespace velvaVio.Tests
         {
             Assert.True(m_Program.LogIn("admin"));
             m_Program.Open();
-            Assert.Empty(m_Program.New("2001", "0202002450011", new[] { 2, 1 }, 6));
-            Assert.Equal("2001|0202002450011|Николова|Ива|Партизанска 1|Женски|ЗавршенИспит|Економски факултет|6|Математика|55.2|18.4|73.6|2,1",
-                m_Program.Find("2001"));
+            Assert.Empty(m_Program.New("6001", "0202002450011", new[] { 2, 1 }, 6));
+            Assert.Equal("6001|0202002450011|Николова|Ива|Партизанска 1|Женски|ЗавршенИспит|Економски факултет|6|Математика|55.2|18.4|73.6|2,1",
+                m_Program.Find("6001"));
 
             Assert.Equal("", m_Program.Edit("Јовановска"));
-            Assert.Equal("2001|0202002450011|Јовановска|Ива|Партизанска 1|Женски|ЗавршенИспит|Економски факултет|6|Математика|55.2|18.4|73.6|2",
-                m_Program.Find("2001"));
+            Assert.Equal("6001|0202002450011|Јовановска|Ива|Партизанска 1|Женски|ЗавршенИспит|Економски факултет|6|Математика|55.2|18.4|73.6|2",
+                m_Program.Find("6001"));
         }
 
         [Fact]
@@ -170,9 +170,9 @@ namespace velvaVio.Tests
         {
             Assert.True(m_Program.LogIn("admin"));
             m_Program.Open();
-            Assert.Empty(m_Program.New("2101", "0303003450022", new[] { 1 }, 6));
-            Assert.Equal(new[] { "KandidatExsist", "KandidatExsist1" }, m_Program.New("2101", "0303003450022", new[] { 1 }, 6));
-            Assert.Equal(new[] { "KandidatBodoviOdStredno", "KandidatNasoka" }, m_Program.New("2102", "0404004450033", new int[0], 5));
+            Assert.Empty(m_Program.New("6101", "0303003450022", new[] { 1 }, 6));
+            Assert.Equal(new[] { "KandidatExsist", "KandidatExsist1" }, m_Program.New("6101", "0303003450022", new[] { 1 }, 6));
+            Assert.Equal(new[] { "KandidatBodoviOdStredno", "KandidatNasoka" }, m_Program.New("6102", "0404004450033", new int[0], 5));
         }
 
         [Fact]
