@@ -1,7 +1,7 @@
 using velvaVio.Data;
 using velvaVio.DatabseProviders;
 using ZalmeDor;
-using ZalmeDor.Grid.Column;
+using LiceBindingSource = SecurityEditor.LicaBindingSource;
 
 namespace LicaZaRabota
 {
