@@ -11,3 +11,11 @@ unsigned short GetAsyncKeyState(int vKey)
     (void)vKey;
     return 0;
 }
+
+/* MsgWaitForMultipleObjects (001 BaseExcelApp.WaitFroReady): no handle and no message arrives, so
+   the wait ends by its time-out (WAIT_TIMEOUT). */
+int MsgWaitForMultipleObjects(int nCount, void *pHandles, short bWaitAll, int dwMilliseconds, int dwWakeMask)
+{
+    (void)nCount; (void)pHandles; (void)bWaitAll; (void)dwMilliseconds; (void)dwWakeMask;
+    return 258;
+}
