@@ -7,11 +7,11 @@ using ZalmeDor.GUI;
 namespace velvaVio.Dialogs
 {
 	// extends UserControl. No visual inheritance.
-	public class ucBaseDialog : UserControl, IDialogContent
+	public class BaseDialog : UserControl, IDialogContent
 	{
 		private ZalmeDor.GUI.IWorkspaceDialog _wsdialog;
 
-		protected ucBaseDialog()
+		protected BaseDialog()
 		{
 			//
 			// This call is required by the Windows Form Designer.
@@ -20,7 +20,7 @@ namespace velvaVio.Dialogs
 
 		}
 
-		~ucBaseDialog() { }
+		~BaseDialog() { }
 		#region Properties
 		/// <summary>
 		/// Lets hosts use the dialog as a plain Control.
@@ -130,5 +130,13 @@ namespace velvaVio.Dialogs
 
 		#endregion
 
+	}
+
+	/// <summary>
+	/// The name the dialogs of part 013 give this base.
+	/// </summary>
+	public class ucBaseDialog : BaseDialog
+	{
+		protected ucBaseDialog() { }
 	}
 }

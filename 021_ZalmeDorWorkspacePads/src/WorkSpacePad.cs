@@ -163,6 +163,24 @@ namespace ZalmeDor.Workspace.Pads {
         }
     }
 
+    /// <summary>
+    /// The session operator changes his own password in the change-password dialog, which the
+    /// dialog factory builds for the operator.
+    /// </summary>
+    [oXMenuItem("velvaVio\\File\\ChangePassword\\", 4)]
+    public class FileMenuChangePassword : AbstractMenuCommand {
+        public FileMenuChangePassword() {
+            Index = 4;
+            Text = oXMultiLang.Language.GetString("STR_ChangePassword");
+            Path = "velvaVio\\File\\ChangePassword\\";
+        }
+
+        public override object Run() {
+            return ZalmeDor.Factory.oXFactory<CIDEDialogFcatory, IDialogContent, ZalmeDor.Factory.IBaseBuilder<IDialogContent>>.Factory
+                .ShowDialog<velvaVio.Dialogs.IChangeLicePassword>(new object[] { ZalmeDor.oXGlobal.Lice }, calreNiaSingleton.WorkSpace.MainForm);
+        }
+    }
+
     [AttributeUsage(AttributeTargets.Assembly)]
     public class PadAddin : ZalmeDor.AddinAttribute {
         public PadAddin() {
