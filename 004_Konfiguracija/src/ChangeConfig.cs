@@ -420,6 +420,9 @@ namespace Konfiguracija
 
                               m_BindingSource.Current.Vrednost = m_BindingSource.Current.DefaultVrednost;
                               m_BindingSource.ResetCurrentItem();
+                              // Mono's binding does not re-read the box on ResetCurrentItem; without this the
+                              // confirm writes the old text back over the default.
+                              txtConfigValue.iBindingControl.ReadValue();
 
                       }
 
