@@ -54,7 +54,7 @@ namespace velvaVio.Tests
             using (ProgramDomain domain = new ProgramDomain())
             {
                 string[] seen = domain.Create<StartupProbe>().Start();
-                Assert.Equal(new[] { "File", "File/New", "File/Save", "File/Close", "File/Exit" },
+                Assert.Equal(new[] { "File", "File/New", "File/Save", "File/Close", "File/Exit", "File/Change password..." },
                     Array.FindAll(seen, s => s.StartsWith("File")));
                 Assert.Contains("Updates", seen);
                 Assert.Contains("Candidate", seen);
