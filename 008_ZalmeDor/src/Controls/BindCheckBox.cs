@@ -42,9 +42,9 @@ namespace ZalmeDor.Controls
 
         protected override void Dispose(bool disposing)
         {
-            // The binding control is released on both the dispose and finalizer paths, and set to
-            // null so a second call does nothing.
-            if (m_iBindingControl != null)
+            // The binding control is released on the dispose path only (the finalizer thread must not
+            // touch the control), and set to null so a second call does nothing.
+            if (disposing && m_iBindingControl != null)
             {
                 m_iBindingControl.Dispose();
             }

@@ -28,7 +28,7 @@ namespace ZalmeDor.Controls
 
         protected override void Dispose(bool disposing)
         {
-            if (m_iBindingControl != null)
+            if (disposing && m_iBindingControl != null)
             {
                 m_iBindingControl.Dispose();
                 m_iBindingControl = null;

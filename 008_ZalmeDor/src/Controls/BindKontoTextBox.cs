@@ -21,9 +21,9 @@ namespace ZalmeDor.Controls
 
         protected override void Dispose(bool disposing)
         {
-            // The binding control is released even when disposing is false. The field is cleared,
+            // The binding control is released only when disposing. The field is cleared,
             // so a second Dispose call skips this block.
-            if (m_iBindingControl != null)
+            if (disposing && m_iBindingControl != null)
             {
                 m_iBindingControl.Dispose();
                 m_iBindingControl = null;

@@ -16,9 +16,9 @@ namespace ZalmeDor.Controls
 
         protected override void Dispose(bool disposing)
         {
-            // Binding cleanup runs even on the finalizer path. Nulling the field makes a repeat
+            // Binding cleanup runs on the dispose path only. Nulling the field makes a repeat
             // Dispose skip it.
-            if (m_iBindingControl != null)
+            if (disposing && m_iBindingControl != null)
             {
                 m_iBindingControl.Dispose();
                 m_iBindingControl = null;

@@ -19,7 +19,7 @@ namespace ZalmeDor.Controls
     /// </summary>
     protected override void Dispose(bool disposing)
     {
-      if (this.m_iBindingControl != null)
+      if (disposing && this.m_iBindingControl != null)
       {
         this.m_iBindingControl.Dispose();
         this.m_iBindingControl = null;

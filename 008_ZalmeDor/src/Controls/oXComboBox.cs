@@ -175,9 +175,9 @@ namespace ZalmeDor.Controls
 
         protected override void Dispose( bool disposing )
         {
-            // Disposed on either path, including finalization, and nulled so a second Dispose does
-            // nothing.
-            if (m_iBindingControl != null)
+            // Disposed on the dispose path only (not from the finalizer thread), and nulled so a
+            // second Dispose does nothing.
+            if (disposing && m_iBindingControl != null)
             {
                 m_iBindingControl.Dispose();
                 m_iBindingControl = null;
