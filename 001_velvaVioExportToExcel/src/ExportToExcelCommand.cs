@@ -77,6 +77,9 @@ namespace velvaVio.ExportToExcel
             IWorkspaceDialog dlg = calreNiaSingleton.WorkSpace.CreateDialog(m_ExportProgress);
 
             dlg.ShowWorkspaceDialog(calreNiaSingleton.WorkSpace.MainForm);
+            // Disposed here on the UI thread: left to the finaliser, the content's oXMultilangLabel
+            // Invokes onto a closed window and ends the program under Mono.
+            dlg.Dispose();
 
             
             // The reference is cleared once the dialog call returns.
