@@ -101,10 +101,11 @@ namespace velvaVio.ExportToExcel
             m_FileName = FileName;
             try
             {
-                // Both buttons stay disabled while the worker runs; CloseDialog or the catch below
-                // enables them again.
+                // The buttons stay disabled while the worker runs; CloseDialog or the catch below
+                // enables them again. Close too: closed mid-export, the worker's Invoke fails.
                 WorkspaceDialog.EnableButton(WorkspaceDialogButtons.OK, false);
                 WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Cancel, false);
+                WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Close, false);
                 txtFileName.Enabled = false;
                 btnBrowse.Enabled = false;
                 this.exportProgress.Value = 0;
@@ -116,6 +117,7 @@ namespace velvaVio.ExportToExcel
             {
                 WorkspaceDialog.EnableButton(WorkspaceDialogButtons.OK, true);
                 WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Cancel, true);
+                WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Close, true);
                 txtFileName.Enabled = true;
                 btnBrowse.Enabled = true;
                 this.exportProgress.Visible = false;
@@ -192,6 +194,7 @@ namespace velvaVio.ExportToExcel
         {
             WorkspaceDialog.EnableButton(WorkspaceDialogButtons.OK, true);
             WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Cancel, true);
+            WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Close, true);
             txtFileName.Enabled = true;
             btnBrowse.Enabled = true;
             this.exportProgress.Visible = false;
