@@ -1,4 +1,5 @@
 using System.Text;
+using ZalmeDor;
 using ZalmeDor.Commands;
 using ZalmeDor.GUI;
 using static ZalmeDor.oXSecurity;

@@ -1,0 +1,1 @@
+[assembly: daldaLin.Backup.Addin]
