@@ -39,12 +39,14 @@ namespace ZalmeDor.Workspace
             AddButton(WorkspaceDialogButtons.Cancel, "STR_Cancel", DialogResult.Cancel);
             AddButton(WorkspaceDialogButtons.OK, "STR_OK", DialogResult.OK);
 
+            // The content's own size, read before docking it fills it to this form's default size.
+            Size contentSize = dialogContent.DialogSize;
             DialogContent = dialogContent;
             Controls.Add(pnlButtons);
             Controls.Add(lblDescription);
             Controls.Add(lblTitle);
-            ClientSize = new Size(dialogContent.DialogSize.Width,
-                dialogContent.DialogSize.Height + lblTitle.Height + lblDescription.Height + pnlButtons.Height);
+            ClientSize = new Size(contentSize.Width,
+                contentSize.Height + lblTitle.Height + lblDescription.Height + pnlButtons.Height);
             FormClosed += delegate { if (WorkspaceDialogClosed != null) WorkspaceDialogClosed(this, EventArgs.Empty); };
         }
 
