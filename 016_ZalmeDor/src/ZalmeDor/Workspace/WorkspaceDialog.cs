@@ -39,6 +39,7 @@ namespace ZalmeDor.Workspace
             AddButton(WorkspaceDialogButtons.Cancel, "STR_Cancel", DialogResult.Cancel);
             AddButton(WorkspaceDialogButtons.OK, "STR_OK", DialogResult.OK);
 
+            // The content's own size, read before docking it fills it to this form's default size.
             Size contentSize = dialogContent.DialogSize;
             DialogContent = dialogContent;
             Controls.Add(pnlButtons);
