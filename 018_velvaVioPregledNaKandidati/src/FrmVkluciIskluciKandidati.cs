@@ -10,7 +10,6 @@ using ZalmeDor.Controls;
 using ZalmeDor.DataBinding;
 using ZalmeDor.Controls.Popup;
 using static ZalmeDor.oXMultiLang;
-using ZalmeDor.Reports;
 
 
 namespace velvaVio.PregledNaKandidati

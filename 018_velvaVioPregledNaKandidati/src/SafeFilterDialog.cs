@@ -178,6 +178,7 @@ namespace velvaVio.PregledNaKandidati
             {
                 this.WorkspaceDialog.Title = ZalmeDor.oXMultiLang.Language.GetString("STR_SaveFilter");
                 this.WorkspaceDialog.Description = ZalmeDor.oXMultiLang.Language.GetString("STR_SaveFilterMsg");
+                this.WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Save, true);
             }
         }
 

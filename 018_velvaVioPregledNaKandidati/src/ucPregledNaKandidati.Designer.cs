@@ -6,9 +6,7 @@ namespace velvaVio.PregledNaKandidati
     using System.Windows.Forms;
 
     using velvaVio.Data;
-    using velvaVio.UIControls;
     using velvaVio.PregledNaKandidati.Properties;
-    using velvaVio.UI;
     using velvaVio.Kandidat;
     using velvaVio.Nacionalnost;
     using velvaVio.Nasoka;
@@ -16,7 +14,6 @@ namespace velvaVio.PregledNaKandidati
     using velvaVio.GradNaStudiranje;
 
     using ZalmeDor.GUI;
-    using ZalmeDor.GUI.WorkSpace;
     using ZalmeDor.Controls;
 
 

@@ -7,9 +7,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 
 using velvaVio.Data;
-using velvaVio.UIControls;
 using velvaVio.PregledNaKandidati.Properties;
-using velvaVio.UI;
 using velvaVio.Kandidat;
 using velvaVio.Nacionalnost;
 using velvaVio.Nasoka;
@@ -17,12 +15,10 @@ using velvaVio.KategorijaNaKandidat;
 using velvaVio.GradNaStudiranje;
 
 using ZalmeDor.GUI;
-using ZalmeDor.GUI.WorkSpace;
 using ZalmeDor.Controls;
 using ZalmeDor.DataBinding;
 
 using velvaVio.DGVPrinter;
-using velvaVio.Kriteriumi;
 
 using velvaVio.DatabseProviders;
 

@@ -32,7 +32,7 @@ namespace ZalmeDor.GUI
     [Flags]
     public enum WorkspaceDialogButtons : ushort
     {
-        None = 0x0000, OK = 0x0001, Cancel = 0x0010, Close = 0x0100
+        None = 0x0000, OK = 0x0001, Cancel = 0x0010, Close = 0x0100, Save = 0x1000, Load = 0x2000
     }
 
     public delegate void WorkspaceDialogEventHandler(object sender, WorkspaceDialogEventArgs e);

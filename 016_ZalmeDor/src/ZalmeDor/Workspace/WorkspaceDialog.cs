@@ -8,7 +8,7 @@ using static ZalmeDor.oXMultiLang;
 namespace ZalmeDor.Workspace
 {
     /// <summary>
-    /// Modal window around a dialog content: a title and description on top, OK, Cancel and Close below.
+    /// Modal window around a dialog content: a title and description on top, OK (or Save or Load), Cancel and Close below.
     /// </summary>
     public class WorkspaceDialog : Form, IWorkspaceDialog
     {
@@ -38,6 +38,9 @@ namespace ZalmeDor.Workspace
             AddButton(WorkspaceDialogButtons.Close, "STR_Close", DialogResult.Cancel);
             AddButton(WorkspaceDialogButtons.Cancel, "STR_Cancel", DialogResult.Cancel);
             AddButton(WorkspaceDialogButtons.OK, "STR_OK", DialogResult.OK);
+            // Save and Load stand in for OK in the dialogs that ask for them (EnableButton).
+            AddButton(WorkspaceDialogButtons.Save, "STR_Save", DialogResult.OK).Visible = false;
+            AddButton(WorkspaceDialogButtons.Load, "STR_Load", DialogResult.OK).Visible = false;
 
             DialogContent = dialogContent;
             Controls.Add(pnlButtons);
@@ -48,7 +51,7 @@ namespace ZalmeDor.Workspace
             FormClosed += delegate { if (WorkspaceDialogClosed != null) WorkspaceDialogClosed(this, EventArgs.Empty); };
         }
 
-        private void AddButton(WorkspaceDialogButtons button, string strId, DialogResult result)
+        private Button AddButton(WorkspaceDialogButtons button, string strId, DialogResult result)
         {
             Button btn = new Button();
             btn.Text = Language.GetString(strId);
@@ -65,6 +68,7 @@ namespace ZalmeDor.Workspace
                 }
             };
             pnlButtons.Controls.Add(btn);
+            return btn;
         }
 
         private Button GetButton(WorkspaceDialogButtons button)
@@ -111,6 +115,11 @@ namespace ZalmeDor.Workspace
 
         public void EnableButton(WorkspaceDialogButtons button, bool enable)
         {
+            if (button == WorkspaceDialogButtons.Save || button == WorkspaceDialogButtons.Load)
+            {
+                GetButton(WorkspaceDialogButtons.OK).Visible = false;
+                GetButton(button).Visible = true;
+            }
             GetButton(button).Enabled = enable;
         }
 

@@ -1,0 +1,1 @@
+[assembly: velvaVio.PregledNaKandidati.Addin]
