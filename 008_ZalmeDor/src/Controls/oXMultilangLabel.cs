@@ -47,7 +47,7 @@ namespace ZalmeDor.Controls
 		{
 			// Disposal requested from another thread is marshalled to the UI thread, since the
 			// control's handle may only be released there.
-			if (InvokeRequired)
+			if (disposing && InvokeRequired)
 			{
 				Invoke(new MethodInvoker(Dispose));
 				return;
