@@ -67,13 +67,6 @@ namespace velvaVio.DGVPrinter
         public bool CrtajLinija { get; set; }
         public int LinijaIndex { get; set; }
 
-        /// <summary>
-        /// The document the pages are drawn on (print, preview or a preview controller).
-        /// </summary>
-        public PrintDocument PrintDocument
-        {
-            get { return printDoc; }
-        }
         #endregion
 
         public void DispalyPageSetup()
@@ -114,10 +107,7 @@ namespace velvaVio.DGVPrinter
             }
         }
 
-        /// <summary>
-        /// Keeps the grid for the next Print of PrintDocument.
-        /// </summary>
-        public void SetGrid(DataGridView dgv)
+        private void SetGrid(DataGridView dgv)
         {
             m_Grid = dgv;
             printDoc.DocumentName = Title;

@@ -853,7 +853,11 @@ namespace velvaVio.PregledNaKandidati
 
 
             //status
-            bcmbStatus.SelectedEnumValue = (velvaVio.Data.KandidatStatusEnum)Enum.Parse(bcmbStatus.EnummerationType, m_KandidatSearch.Status);
+            // A filter saved before any status was chosen holds an empty status.
+            if (!string.IsNullOrEmpty(m_KandidatSearch.Status))
+            {
+                bcmbStatus.SelectedEnumValue = (velvaVio.Data.KandidatStatusEnum)Enum.Parse(bcmbStatus.EnummerationType, m_KandidatSearch.Status);
+            }
             bchkBoxStatus.Checked = m_KandidatSearch.SearchPoStatus;
         }
 
