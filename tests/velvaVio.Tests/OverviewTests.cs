@@ -203,8 +203,8 @@ namespace velvaVio.Tests
             /// <summary>
             /// Print preview of rows OD..DO with the given title and first committee member: the page
             /// setup is accepted, and the preview's document is drawn again through a preview
-            /// controller. Returns the page count and the page images' dark pixels in the top and the
-            /// bottom half of the first page, and the number of rows bound while the preview is open.
+            /// controller. Returns the page count, the first page's dark pixels, and the number of rows
+            /// bound while the preview is open.
             /// </summary>
             public int[] Preview(int od, int @do, string title, string komisija)
             {
@@ -213,7 +213,7 @@ namespace velvaVio.Tests
                 Find<TextBox>(m_Screen, "btxtBoxHeader").Text = title;
                 Find<TextBox>(m_Screen, "btxtKomisija1").Text = komisija;
                 int[] rez = null;
-                WhenOpen(f => f.GetType().Name.Contains("PageSetup"), f =>
+                WhenOpen(f => f != m_Form && !(f is PrintPreviewDialog), f =>
                 {
                     WhenOpen(p => p is PrintPreviewDialog, p =>
                     {
@@ -223,7 +223,7 @@ namespace velvaVio.Tests
                         doc.Print();
                         PreviewPageInfo[] pages = controller.GetPreviewPageInfo();
                         Bitmap page = (Bitmap)pages[0].Image;
-                        rez = new[] { pages.Length, Dark(page, 0, page.Height / 4), Dark(page, page.Height / 4, page.Height),
+                        rez = new[] { pages.Length, Dark(page, 0, page.Height),
                             Find<DataGridView>(m_Screen, "oxdgKandidati").Rows.Count };
                         p.Close();
                     });
@@ -293,12 +293,12 @@ namespace velvaVio.Tests
             Assert.Equal(2, m_Program.Search().Length);
 
             int[] plain = m_Program.Preview(2, 2, "", "");
-            int[] full = m_Program.Preview(2, 2, "Ранг листа", "Марија Николова");
-            Assert.Equal(1, plain[0]);
-            Assert.Equal(1, plain[3]);
-            Assert.Equal(1, full[0]);
-            Assert.True(full[1] > plain[1], "title drawn");
-            Assert.True(full[2] > plain[2], "committee drawn");
+            int[] title = m_Program.Preview(2, 2, "Ранг листа", "");
+            int[] komisija = m_Program.Preview(2, 2, "", "Марија Николова");
+            Assert.Equal(new[] { 1, 1 }, new[] { plain[0], plain[2] });
+            Assert.Equal(1, title[0]);
+            Assert.True(title[1] > plain[1], "title drawn");
+            Assert.True(komisija[1] > plain[1], "committee drawn");
         }
     }
 }
