@@ -167,10 +167,10 @@ namespace ZalmeDor.Workspace.Pads {
     /// The session operator changes his own password in the change-password dialog, which the
     /// dialog factory builds for the operator.
     /// </summary>
-    [oXMenuItem("velvaVio\\File\\ChangePassword\\", 4)]
+    [oXMenuItem("velvaVio\\File\\ChangePassword\\", 5)]
     public class FileMenuChangePassword : AbstractMenuCommand {
         public FileMenuChangePassword() {
-            Index = 4;
+            Index = 5;
             Text = oXMultiLang.Language.GetString("STR_ChangePassword");
             Path = "velvaVio\\File\\ChangePassword\\";
         }
