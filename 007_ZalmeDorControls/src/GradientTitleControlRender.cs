@@ -162,7 +162,20 @@ namespace ZalmeDor.Controls
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                 // The text is laid out in the whole title rectangle, and the owner's StringFormat
                 // sets its alignment.
-                g.DrawString(m_Owner.Text, m_Owner.Font, brush, GetTitleRectangle(), m_Owner.StringFormat);
+                StringFormat format = m_Owner.StringFormat;
+                RectangleF rect = GetTitleRectangle();
+                GraphicsState state = g.Save();
+                if ((format.FormatFlags & StringFormatFlags.DirectionVertical) != 0)
+                {
+                    // Vertical text is drawn as horizontal text turned a quarter clockwise, as GDI+
+                    // draws it; Mono's libgdiplus misplaces DirectionVertical text (only its end shows).
+                    format.FormatFlags &= ~StringFormatFlags.DirectionVertical;
+                    g.TranslateTransform(rect.Right, rect.Top);
+                    g.RotateTransform(90);
+                    rect = new RectangleF(0, 0, rect.Height, rect.Width);
+                }
+                g.DrawString(m_Owner.Text, m_Owner.Font, brush, rect, format);
+                g.Restore(state);
             }
         }
 

@@ -134,6 +134,13 @@ namespace ZalmeDor.Controls
 			m_LinePen.DashOffset = 2;
 		}
 
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+		{
+			// Mono lays a label's text out in whole lines only, so a label lower than one line of its
+			// font (the designers' 13 for Verdana 8.25 bold, a 14-pixel line there) shows no text.
+			base.SetBoundsCore(x, y, width, Math.Max(height, TextRenderer.MeasureText(" ", Font).Height), specified);
+		}
+
 		protected override void OnPaintBackground(PaintEventArgs pevent)
 		{
 			base.OnPaintBackground(pevent);

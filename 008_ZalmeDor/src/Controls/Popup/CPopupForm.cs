@@ -281,10 +281,12 @@ namespace ZalmeDor.Controls.Popup
       {// Derive the location from the parentControl
         // The parent's Location is mapped as if it were its own client point, then Left and Top
         // are taken off again. This leaves the parent's client origin on screen. For example,
-        // Location (12,40) with the origin at (300,150) gives (312,190), then (300,150).
+        // Location (12,40) with the origin at (300,150) gives (312,190), then (300,150). The
+        // parent's Height then puts the form below the box instead of over it.
         popupFormLocation = m_ParentControl.PointToScreen(m_ParentControl.Location);
         popupFormLocation.X -= m_ParentControl.Left;
         popupFormLocation.Y -= m_ParentControl.Top;
+        popupFormLocation.Y += m_ParentControl.Height;
       }
 
       this.m_PopupForm.Location = popupFormLocation;

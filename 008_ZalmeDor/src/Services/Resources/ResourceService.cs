@@ -6,7 +6,8 @@ using System.IO;
 namespace ZalmeDor.Services.Resources
 {
     /// <summary>
-    /// Images and strings by id, loaded from resource files; an unknown or empty id gives null.
+    /// Images and strings by id, loaded from resource files; an empty id gives null, an unknown image id a
+    /// blank placeholder and an unknown string id null.
     /// </summary>
     public class ResourceService : AbstractService, IResourceService
     {
@@ -27,8 +28,22 @@ namespace ZalmeDor.Services.Resources
 
         public Bitmap GetBitmap(string id)
         {
+            if (string.IsNullOrEmpty(id))
+                return null;
             Bitmap bmp;
-            return id != null && m_Bitmaps.TryGetValue(id, out bmp) ? bmp : null;
+            if (!m_Bitmaps.TryGetValue(id, out bmp))
+            {
+                // No image file holds this id: a blank placeholder (plain fill, 1-px border) stands in,
+                // kept under the id, so a control that shows nothing but its image can still be seen.
+                bmp = new Bitmap(16, 16);
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(SystemColors.Window);
+                    g.DrawRectangle(SystemPens.ControlDark, 0, 0, 15, 15);
+                }
+                m_Bitmaps[id] = bmp;
+            }
+            return bmp;
         }
 
         public Icon GetIcon(string id)
