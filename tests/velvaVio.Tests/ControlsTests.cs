@@ -55,6 +55,8 @@ namespace velvaVio.Tests
                 BindingSource.Clear();
                 ((ItemSource)BindingSource).Bind(m_All.Where(i => ((string)typeof(Item).GetProperty(dataPropertyName).GetValue(i, null)).StartsWith(expresion)), false);
             }
+
+            public System.Drawing.Point PreparedAt() { PrepareForm(); return m_PopupForm.Location; }
         }
 
         readonly Form m_Form = new Form();
@@ -151,6 +153,34 @@ namespace velvaVio.Tests
             Assert.Equal("B2", m_Box.Text);
             Assert.Equal("B2", m_Source.Current.Oznaka);
             Assert.Equal("Beta", name.Text);
+        }
+
+        [Fact]
+        public void PopupOpensBelowItsBox()
+        {
+            ItemPopup popup = new ItemPopup();
+            popup.ParentControl = m_Box;
+            Assert.Equal(m_Box.PointToScreen(new System.Drawing.Point(0, m_Box.Height)), popup.PreparedAt());
+        }
+
+        [Fact]
+        public void LabelOfTheDesignersHeightShowsItsText()
+        {
+            oXMultilangLabel label = new oXMultilangLabel { Text = "Password", Size = new System.Drawing.Size(160, 13) };
+            m_Form.Controls.Add(label);
+            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(label.Width, label.Height);
+            label.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height));
+            Assert.Contains(Enumerable.Range(0, 30 * bmp.Height), i => bmp.GetPixel(i % 30, i / 30).R < 100);
+        }
+
+        [Fact]
+        public void LeftGroupTitleShowsFromItsTop()
+        {
+            oXGroupControl group = new oXGroupControl { Text = "Candidate category", TitleAligment = TitleBoxAligment.Left, Size = new System.Drawing.Size(300, 120) };
+            m_Form.Controls.Add(group);
+            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(group.Width, group.Height);
+            group.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height));
+            Assert.Contains(Enumerable.Range(0, 25 * 40), i => bmp.GetPixel(i % 25, i / 25).B < 100);
         }
     }
 }
