@@ -94,25 +94,41 @@ namespace velvaVio.Tests
                 return root.Controls.Find(name, true)[0] as T;
             }
 
-            /// <summary>Runs act on the first open form that matches, once the message loop of a modal window runs.</summary>
-            private static void WhenOpen(Func<Form, bool> match, Action<Form> act)
+            /// <summary>
+            /// Runs open, which shows modal windows, and from a timer in their message loop gives each
+            /// new visible window that matches to the next act. Fails when a window is not there within
+            /// 10 s or an act throws, closing the new windows so that open returns.
+            /// </summary>
+            private static void Modal(Action open, Func<Form, bool> match, params Action<Form>[] acts)
             {
+                List<Form> handled = Application.OpenForms.Cast<Form>().ToList();
+                string error = null;
+                int next = 0;
+                DateTime until = DateTime.Now.AddSeconds(10);
                 Timer timer = new Timer();
                 timer.Interval = 50;
                 timer.Tick += delegate
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Concat(new[] { Form.ActiveForm }).Where(f => f != null))
+                    Form[] shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !handled.Contains(f)).ToArray();
+                    Form form = error == null && next < acts.Length ? shown.FirstOrDefault(match) : null;
+                    if (form != null)
                     {
-                        if (f.Visible && match(f))
-                        {
-                            timer.Stop();
-                            timer.Dispose();
-                            act(f);
-                            return;
-                        }
+                        handled.Add(form);
+                        until = DateTime.Now.AddSeconds(10);
+                        try { acts[next++](form); }
+                        catch (Exception ex) { error = ex.ToString(); }
                     }
+                    else if (DateTime.Now > until && error == null)
+                        error = "window " + (next + 1) + " of " + acts.Length + " not shown within 10 s";
+                    if (error != null)
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
+                            f.Close();
                 };
                 timer.Start();
+                try { open(); }
+                finally { timer.Stop(); timer.Dispose(); }
+                Assert.True(error == null, error);
+                Assert.True(next == acts.Length, "windows shown: " + next + " of " + acts.Length);
             }
 
             /// <summary>Types the nationality's code into the box and accepts it by code, as the picker's menu does.</summary>
@@ -157,7 +173,7 @@ namespace velvaVio.Tests
             /// <summary>In the include/exclude dialog: include 8011 (nationality Y), exclude 8009 (X), OK.</summary>
             public string[] IncludeYExcludeFirstX()
             {
-                WhenOpen(f => f is FrmVkluciIskluciKandidati, f =>
+                Modal(Find<IButtonControl>(m_Screen, "cmdButton1").PerformClick, f => f is FrmVkluciIskluciKandidati, f =>
                 {
                     DataGridView grid = Find<DataGridView>(f, "oxdgKandidati");
                     PickNacionalnost(f, false);
@@ -170,33 +186,29 @@ namespace velvaVio.Tests
                     Find<IButtonControl>(f, "btnIskluci").PerformClick();
                     Find<IButtonControl>(f, "btnOK").PerformClick();
                 });
-                Find<IButtonControl>(m_Screen, "cmdButton1").PerformClick();
                 return Shown();
             }
 
             /// <summary>Saves the current filter under a name through the Save filter dialog.</summary>
             public void SaveFilter(string name)
             {
-                WhenOpen(f => f is IWorkspaceDialog, f =>
+                Modal(Find<IButtonControl>(m_Screen, "cmdSaveFilter").PerformClick, f => f is IWorkspaceDialog, f =>
                 {
                     Find<TextBox>(f, "txtFilterName").Text = name;
                     // The "saved" message box that follows.
-                    WhenOpen(m => !(m is IWorkspaceDialog) && m != m_Form, m => m.Close());
-                    ((IWorkspaceDialog)f).PreformClick(WorkspaceDialogButtons.Save);
+                    Modal(() => ((IWorkspaceDialog)f).PreformClick(WorkspaceDialogButtons.Save), m => true, m => m.Close());
                 });
-                Find<IButtonControl>(m_Screen, "cmdSaveFilter").PerformClick();
             }
 
             /// <summary>Loads the named filter through the Load filter dialog; returns the rows shown and the nationality box.</summary>
             public string[] LoadFilter(string name)
             {
-                WhenOpen(f => f is IWorkspaceDialog, f =>
+                Modal(Find<IButtonControl>(m_Screen, "cmdFilterLoad").PerformClick, f => f is IWorkspaceDialog, f =>
                 {
                     ListView list = Find<ListView>(f, "listFilters");
                     list.Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
                     ((IWorkspaceDialog)f).PreformClick(WorkspaceDialogButtons.Load);
                 });
-                Find<IButtonControl>(m_Screen, "cmdFilterLoad").PerformClick();
                 return Shown().Concat(new[] { Find<TextBox>(m_Screen, "btxtNacionalnost").Text }).ToArray();
             }
 
@@ -213,24 +225,23 @@ namespace velvaVio.Tests
                 Find<TextBox>(m_Screen, "btxtBoxHeader").Text = title;
                 Find<TextBox>(m_Screen, "btxtKomisija1").Text = komisija;
                 int[] rez = null;
-                WhenOpen(f => f != m_Form && !(f is PrintPreviewDialog), f =>
+                // The page setup, accepted, then the preview.
+                Modal(Find<IButtonControl>(m_Screen, "btnPrintPreview").PerformClick, f => true, f =>
                 {
-                    WhenOpen(p => p is PrintPreviewDialog, p =>
-                    {
-                        PrintDocument doc = ((PrintPreviewDialog)p).Document;
-                        PreviewPrintController controller = new PreviewPrintController();
-                        doc.PrintController = controller;
-                        doc.Print();
-                        PreviewPageInfo[] pages = controller.GetPreviewPageInfo();
-                        Bitmap page = (Bitmap)pages[0].Image;
-                        rez = new[] { pages.Length, Dark(page, 0, page.Height),
-                            Find<DataGridView>(m_Screen, "oxdgKandidati").Rows.Count };
-                        p.Close();
-                    });
                     f.DialogResult = DialogResult.OK;
                     f.Close();
+                }, p =>
+                {
+                    PrintDocument doc = ((PrintPreviewDialog)p).Document;
+                    PreviewPrintController controller = new PreviewPrintController();
+                    doc.PrintController = controller;
+                    doc.Print();
+                    PreviewPageInfo[] pages = controller.GetPreviewPageInfo();
+                    Bitmap page = (Bitmap)pages[0].Image;
+                    rez = new[] { pages.Length, Dark(page, 0, page.Height),
+                        Find<DataGridView>(m_Screen, "oxdgKandidati").Rows.Count };
+                    p.Close();
                 });
-                Find<IButtonControl>(m_Screen, "btnPrintPreview").PerformClick();
                 return rez;
             }
 
