@@ -185,9 +185,8 @@ namespace velvaVio.Tests
                     {
                         Thread.Sleep(1000);
                         Process search = Process.Start(new ProcessStartInfo("xdotool", "search --name \"^" + Title(strId) + "$\"") { UseShellExecute = false, RedirectStandardOutput = true });
-                        string found = search.StandardOutput.ReadToEnd();
-                        search.WaitForExit();
-                        if (found.Trim() != "")
+                        // Bounded: an xdotool that dies on a window closing meanwhile must not stop the test.
+                        if (search.WaitForExit(5000) && search.StandardOutput.ReadToEnd().Trim() != "")
                             return true;
                     }
                     return false;
