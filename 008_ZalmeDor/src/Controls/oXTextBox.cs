@@ -11,8 +11,10 @@ namespace ZalmeDor.Controls
 {
     /// <summary>
     /// Text box whose Validating step writes the bound value and checks a named rule. Enter and
-    /// Tab move focus to the next control (the designers set AcceptsReturn/AcceptsTab on single
-    /// line boxes), Escape is handed to OnEscapeKey.
+    /// Tab move focus to the next control on the form (the designers set AcceptsReturn/AcceptsTab
+    /// on single line boxes), Escape is handed to OnEscapeKey. Enter and Escape still reach the
+    /// KeyPress handlers (004 ChangeConfig sends Enter to its confirm button and closes on Escape);
+    /// Enter moves on only when no handler took the focus away.
     /// </summary>
     [ToolboxBitmap(typeof(System.Windows.Forms.TextBox))]
     public class oXTextBox : TextBox
@@ -38,19 +40,15 @@ namespace ZalmeDor.Controls
             {
                 OnEscapeKey();
                 e.Handled = true;
-                e.SuppressKeyPress = true;
             }
             else if (e.KeyCode == Keys.Return && (m_TrapEnterKey || !this.Multiline))
             {
-                // Enter moves on only when the last validation passed.
-                if (m_IsValid)
-                    this.SelectNextControl(this, !e.Shift, true, true, true);
+                // Enter moves on in OnKeyPress, after the KeyPress handlers.
                 e.Handled = true;
-                e.SuppressKeyPress = true;
             }
             else if (e.KeyCode == Keys.Tab && !this.Multiline && !e.Control)
             {
-                this.SelectNextControl(this, !e.Shift, true, true, true);
+                SelectNextOnForm(!e.Shift);
                 e.Handled = true;
                 e.SuppressKeyPress = true;
             }
@@ -59,12 +57,31 @@ namespace ZalmeDor.Controls
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             // Enter, Tab and Escape are never typed into a single line box.
-            if (!this.Multiline && (e.KeyChar == (char)13 || e.KeyChar == (char)9 || e.KeyChar == (char)27))
+            if ((!this.Multiline || m_TrapEnterKey && e.KeyChar == (char)13) && (e.KeyChar == (char)13 || e.KeyChar == (char)9 || e.KeyChar == (char)27))
             {
+                int leaves = m_Leaves;
+                if (e.KeyChar != (char)9)
+                    base.OnKeyPress(e);
+                // Enter moves on only when the last validation passed and no handler moved the focus.
+                if (e.KeyChar == (char)13 && !e.Handled && leaves == m_Leaves && m_IsValid)
+                    SelectNextOnForm((Control.ModifierKeys & Keys.Shift) == 0);
                 e.Handled = true;
                 return;
             }
             base.OnKeyPress(e);
+        }
+
+        /// <summary>
+        /// The next control in tab order across the whole form; SelectNextControl on the box itself
+        /// only searches the box's own (absent) children, so focus never moved.
+        /// </summary>
+        private void SelectNextOnForm(bool forward)
+        {
+            Control top = this.FindForm();
+            if (top == null)
+                top = this.Parent;
+            if (top != null)
+                top.SelectNextControl(this, forward, true, true, true);
         }
 
         /// <summary>
@@ -92,6 +109,7 @@ namespace ZalmeDor.Controls
 
         protected override void OnLeave(System.EventArgs e)
         {
+            m_Leaves++;
             if (m_ChangeInputLanguage && m_PreviousLanguage != null)
             {
                 InputLanguage.CurrentInputLanguage = m_PreviousLanguage;
@@ -227,6 +245,7 @@ namespace ZalmeDor.Controls
         protected bool m_Zadolzitelno;
         protected bool m_ChangeInputLanguage;
         protected bool m_TrapEnterKey;
+        private int m_Leaves;
         private InputLanguage m_PreviousLanguage;
 
         #endregion
