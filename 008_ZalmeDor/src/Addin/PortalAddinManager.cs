@@ -435,7 +435,9 @@ namespace ZalmeDor.Addin
 
 		private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
 		{
-			MessageBox.Show(string.Format("Unhandled exception.\nException:\n{0}", e.Exception.Message),
+			// The data providers throw language keys (e.g. STR_DB_YouMustTypaACategoryName from the security
+			// editor's group save); the message is shown in the current language, any other text as it is.
+			MessageBox.Show(string.Format("Unhandled exception.\nException:\n{0}", oXMultiLang.Language.GetString(e.Exception.Message)),
 				System.AppDomain.CurrentDomain.FriendlyName);
 		}
     }
