@@ -193,6 +193,28 @@ namespace velvaVio.Tests
                 ((Form)dialog).Dispose();
                 return shown + "|" + Provider<IDBLice>().FindLice(lice).Password;
             }
+
+            /// <summary>Enter in a text box inside a panel: the chars its KeyPress handlers saw, and the control that has the focus after.</summary>
+            public string EnterInTextBox()
+            {
+                Form form = new Form();
+                Panel panel = new Panel();
+                oXTextBox box = new oXTextBox();
+                TextBox next = new TextBox();
+                next.Name = "next";
+                next.Top = 40;
+                panel.Controls.Add(box);
+                form.Controls.Add(panel);
+                form.Controls.Add(next);
+                string seen = "";
+                box.KeyPress += delegate(object sender, KeyPressEventArgs e) { seen += (int)e.KeyChar; };
+                form.Show();
+                box.Focus();
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyPressEventArgs('\r') });
+                string focused = form.ActiveControl == null ? "" : form.ActiveControl.Name;
+                form.Dispose();
+                return seen + "|" + focused;
+            }
         }
 
         [Fact]
@@ -225,6 +247,12 @@ namespace velvaVio.Tests
         public void GroupMemberAndPermissionFromTheEditorOpenTheEditorsMenu()
         {
             Assert.Equal(new[] { false, true }, m_Program.Security("SEC7"));
+        }
+
+        [Fact]
+        public void EnterInATextBoxReachesItsKeyPressHandlersAndMovesToTheNextControlOnTheForm()
+        {
+            Assert.Equal("13|next", m_Program.EnterInTextBox());
         }
 
         [Fact]
