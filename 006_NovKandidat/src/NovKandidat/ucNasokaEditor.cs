@@ -76,6 +76,8 @@ namespace NovKandidat
                 txt.Controls.Add(m_PopupControler);
                 txt.BringToFront();
                 txt.GotFocus += new EventHandler(txt_GotFocus);
+                // The search button takes no focus: pressing it ties the popup to its own box.
+                m_PopupControler.MouseDown += delegate { txt_GotFocus(txt, EventArgs.Empty); };
 
                 // Called once by hand so the popup is tied to this box before it first gets focus.
                 txt_GotFocus(txt, EventArgs.Empty);

@@ -212,10 +212,30 @@ namespace ZalmeDor.Controls
 				m_Binding = null;
 			}
 
+			if(m_ListenedSource != null)
+			{
+				m_ListenedSource.ListChanged -= new ListChangedEventHandler(m_BindingSource_Changed);
+				m_ListenedSource.CurrentChanged -= new EventHandler(m_BindingSource_Changed);
+				m_ListenedSource = null;
+			}
+
 			if(BindingSource != null && string.IsNullOrEmpty(ValueMember) == false
 				&& string.IsNullOrEmpty(m_OwnerBindProperty) == false)
 			{
-				m_Binding = new Binding(m_OwnerBindProperty, BindingSource, ValueMember, EnableFormating, UpdateMode, NullValue,FormatString);
+				// Mono binds a path such as "Nacionalnost.Ime" to a related list that never follows
+				// the current record: the binding is made on the first member and Format/Parse go
+				// through the rest.
+				int dot = ValueMember.IndexOf('.');
+				m_ValueMemberRest = dot > 0 ? ValueMember.Substring(dot + 1) : null;
+				m_Binding = new Binding(m_OwnerBindProperty, BindingSource, dot > 0 ? ValueMember.Substring(0, dot) : ValueMember, EnableFormating, UpdateMode, NullValue,FormatString);
+				if(m_ValueMemberRest != null)
+				{
+					m_Binding.Parse += new ConvertEventHandler(m_Binding_Parse);
+				}
+				// Mono does not push a reset of the current item to the bound controls.
+				m_ListenedSource = BindingSource;
+				m_ListenedSource.ListChanged += new ListChangedEventHandler(m_BindingSource_Changed);
+				m_ListenedSource.CurrentChanged += new EventHandler(m_BindingSource_Changed);
 				// Formatting is always turned on so the Format event is raised whatever
 				// EnableFormating holds.
 				m_Binding.FormattingEnabled = true;
@@ -236,8 +256,51 @@ namespace ZalmeDor.Controls
 			}
 		}
 
+		protected string m_ValueMemberRest;
+		protected BindingSource m_ListenedSource;
+
+		void m_BindingSource_Changed(object sender, EventArgs e)
+		{
+			if(m_Binding != null && m_ListenedSource.Current != null)
+			{
+				m_Binding.ReadValue();
+			}
+		}
+
+		void m_Binding_Parse(object sender, ConvertEventArgs e)
+		{
+			object owner = m_ListenedSource.Current;
+			string[] path = ValueMember.Split('.');
+			for(int i = 0; i < path.Length - 1 && owner != null; i++)
+			{
+				owner = TypeDescriptor.GetProperties(owner)[path[i]].GetValue(owner);
+			}
+			if(owner == null)
+			{
+				e.Value = null;
+				return;
+			}
+			PropertyDescriptor pd = TypeDescriptor.GetProperties(owner)[path[path.Length - 1]];
+			object value = e.Value;
+			if(value == null || value is string && ((string)value).Length == 0)
+			{
+				value = NullValue;
+			}
+			pd.SetValue(owner, value == null || pd.PropertyType.IsInstanceOfType(value) ? value : pd.Converter.ConvertFrom(value));
+			e.Value = TypeDescriptor.GetProperties(m_ListenedSource.Current)[path[0]].GetValue(m_ListenedSource.Current);
+		}
+
 		void m_Binding_Format(object sender, ConvertEventArgs e)
 		{
+			if(m_ValueMemberRest != null)
+			{
+				foreach(string member in m_ValueMemberRest.Split('.'))
+				{
+					e.Value = e.Value == null ? null : TypeDescriptor.GetProperties(e.Value)[member].GetValue(e.Value);
+				}
+				IFormattable formattable = (e.Value ?? NullValue) as IFormattable;
+				e.Value = formattable != null ? formattable.ToString(FormatString, null) : Convert.ToString(e.Value);
+			}
 			OnFormat(e);
 		}
 

@@ -179,10 +179,15 @@ namespace velvaVio.Kandidat
             {
                 m_Paneli.TryGetValue(m_BindingSource.Current.TipNaBodiranje, out visible);
             }
+            int height = 0;
             foreach (Control panel in pnlBodiranje.Controls)
             {
-                panel.Visible = visible != null && Array.IndexOf(visible, panel) >= 0;
+                bool show = visible != null && Array.IndexOf(visible, panel) >= 0;
+                panel.Visible = show;
+                height += show ? panel.Height : 0;
             }
+            // Mono gives no scroll bar for the panels docked to the top.
+            pnlBodiranje.AutoScrollMinSize = new System.Drawing.Size(0, height);
         }
 
         void bcmbTipNaBodiranje_SelectedEnumValueChanged(object sender, EventArgs e)
