@@ -46,8 +46,9 @@ namespace ZalmeDor.Controls
 		protected override void Dispose( bool disposing )
 		{
 			// Disposal requested from another thread is marshalled to the UI thread, since the
-			// control's handle may only be released there.
-			if (InvokeRequired)
+			// control's handle may only be released there. The finaliser (disposing false) releases
+			// no handle; under Mono it would find no window to marshal to.
+			if (disposing && InvokeRequired)
 			{
 				Invoke(new MethodInvoker(Dispose));
 				return;

@@ -35,6 +35,7 @@ namespace velvaVio.Kandidat
         /// calculator reads it).
         /// </summary>
         private Dictionary<KandidatTipNaBoduvanjeEnum, Control[]> m_Paneli = new Dictionary<KandidatTipNaBoduvanjeEnum, Control[]>();
+        private int m_SirinaBodiranje;
 
         public ucNovKandidat()
         {
@@ -163,6 +164,7 @@ namespace velvaVio.Kandidat
             Control[] all = new Control[] { visokoVisoObrazovanie, stranskaDiplomaPred2007, megunarodnaMatura, srednoPred2007, ucilisnaMatura, drzavnaMatura, m_BrojNaOcenki };
             foreach (Control panel in all)
             {
+                m_SirinaBodiranje = Math.Max(m_SirinaBodiranje, panel.Width);
                 panel.Dock = DockStyle.Top;
                 panel.Visible = false;
                 pnlBodiranje.Controls.Add(panel);
@@ -187,7 +189,7 @@ namespace velvaVio.Kandidat
                 height += show ? panel.Height : 0;
             }
             // Mono gives no scroll bar for the panels docked to the top.
-            pnlBodiranje.AutoScrollMinSize = new System.Drawing.Size(0, height);
+            pnlBodiranje.AutoScrollMinSize = new System.Drawing.Size(m_SirinaBodiranje, height);
         }
 
         void bcmbTipNaBodiranje_SelectedEnumValueChanged(object sender, EventArgs e)
