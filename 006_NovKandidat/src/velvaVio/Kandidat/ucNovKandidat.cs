@@ -297,6 +297,9 @@ namespace velvaVio.Kandidat
             if (kandidat.Nacionalnost == null) kandidat.Nacionalnost = new CNacionalnost();
             if (kandidat.KategorijaNaKandidat == null) kandidat.KategorijaNaKandidat = new CKategorijaNaKandidat();
             if (kandidat.GradNaStudiranje == null) kandidat.GradNaStudiranje = new CGradNaStudiranje();
+            // The form has no fields for these; a candidate saved without them comes back with none.
+            if (kandidat.Opstina == null) kandidat.Opstina = new COpstina();
+            if (kandidat.Struka == null) kandidat.Struka = new CStruka();
 
             m_BindingSource.Bind(new List<CKandidat>(new CKandidat[] { kandidat }), false);
             PrikaziBodiranje();
