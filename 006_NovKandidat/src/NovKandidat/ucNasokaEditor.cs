@@ -95,6 +95,28 @@ namespace NovKandidat
             m_EditNavigate = editNavigate;
             editNavigate.Editing += new EventHandler(editNavigate_Editing);
             editNavigate.EditCancel += new EventHandler(editNavigate_EditCancel);
+            bindingSource.CurrentChanged += new EventHandler(bindingSource_CurrentChanged);
+        }
+
+        /// <summary>
+        /// The boxes show the study choices of the record that becomes current (a candidate found
+        /// again), as Edit does.
+        /// </summary>
+        void bindingSource_CurrentChanged(object sender, EventArgs e)
+        {
+            editNavigate_EditCancel(sender, e);
+            int i = 1;
+            if (m_BindingSource.Current != null)
+            {
+                foreach (CNasoka nasoka in m_BindingSource.Current.Nasoki)
+                {
+                    NasokaTextBoxEx txt = this[i++];
+                    if (txt != null)
+                    {
+                        txt.Nasoka = nasoka;
+                    }
+                }
+            }
         }
 
         /// <summary>

@@ -189,7 +189,7 @@ namespace velvaVio.Kandidat
                 height += show ? panel.Height : 0;
             }
             // Mono gives no scroll bar for the panels docked to the top.
-            pnlBodiranje.AutoScrollMinSize = new System.Drawing.Size(m_SirinaBodiranje, height);
+            pnlBodiranje.AutoScrollMinSize = new System.Drawing.Size(height > 0 ? m_SirinaBodiranje : 0, height);
         }
 
         void bcmbTipNaBodiranje_SelectedEnumValueChanged(object sender, EventArgs e)
