@@ -7,9 +7,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 
 using velvaVio.Data;
-using velvaVio.UIControls;
 using velvaVio.PregledNaKandidati.Properties;
-using velvaVio.UI;
 using velvaVio.Kandidat;
 using velvaVio.Nacionalnost;
 using velvaVio.Nasoka;
@@ -17,12 +15,10 @@ using velvaVio.KategorijaNaKandidat;
 using velvaVio.GradNaStudiranje;
 
 using ZalmeDor.GUI;
-using ZalmeDor.GUI.WorkSpace;
 using ZalmeDor.Controls;
 using ZalmeDor.DataBinding;
 
 using velvaVio.DGVPrinter;
-using velvaVio.Kriteriumi;
 
 using velvaVio.DatabseProviders;
 
@@ -857,7 +853,11 @@ namespace velvaVio.PregledNaKandidati
 
 
             //status
-            bcmbStatus.SelectedEnumValue = (velvaVio.Data.KandidatStatusEnum)Enum.Parse(bcmbStatus.EnummerationType, m_KandidatSearch.Status);
+            // A filter saved before any status was chosen holds an empty status.
+            if (!string.IsNullOrEmpty(m_KandidatSearch.Status))
+            {
+                bcmbStatus.SelectedEnumValue = (velvaVio.Data.KandidatStatusEnum)Enum.Parse(bcmbStatus.EnummerationType, m_KandidatSearch.Status);
+            }
             bchkBoxStatus.Checked = m_KandidatSearch.SearchPoStatus;
         }
 
