@@ -76,6 +76,8 @@ namespace NovKandidat
                 txt.Controls.Add(m_PopupControler);
                 txt.BringToFront();
                 txt.GotFocus += new EventHandler(txt_GotFocus);
+                // The search button takes no focus: pressing it ties the popup to its own box.
+                m_PopupControler.MouseDown += delegate { txt_GotFocus(txt, EventArgs.Empty); };
 
                 // Called once by hand so the popup is tied to this box before it first gets focus.
                 txt_GotFocus(txt, EventArgs.Empty);
@@ -93,6 +95,28 @@ namespace NovKandidat
             m_EditNavigate = editNavigate;
             editNavigate.Editing += new EventHandler(editNavigate_Editing);
             editNavigate.EditCancel += new EventHandler(editNavigate_EditCancel);
+            bindingSource.CurrentChanged += new EventHandler(bindingSource_CurrentChanged);
+        }
+
+        /// <summary>
+        /// The boxes show the study choices of the record that becomes current (a candidate found
+        /// again), as Edit does.
+        /// </summary>
+        void bindingSource_CurrentChanged(object sender, EventArgs e)
+        {
+            editNavigate_EditCancel(sender, e);
+            int i = 1;
+            if (m_BindingSource.Current != null)
+            {
+                foreach (CNasoka nasoka in m_BindingSource.Current.Nasoki)
+                {
+                    NasokaTextBoxEx txt = this[i++];
+                    if (txt != null)
+                    {
+                        txt.Nasoka = nasoka;
+                    }
+                }
+            }
         }
 
         /// <summary>

@@ -35,6 +35,7 @@ namespace velvaVio.Kandidat
         /// calculator reads it).
         /// </summary>
         private Dictionary<KandidatTipNaBoduvanjeEnum, Control[]> m_Paneli = new Dictionary<KandidatTipNaBoduvanjeEnum, Control[]>();
+        private int m_SirinaBodiranje;
 
         public ucNovKandidat()
         {
@@ -163,6 +164,7 @@ namespace velvaVio.Kandidat
             Control[] all = new Control[] { visokoVisoObrazovanie, stranskaDiplomaPred2007, megunarodnaMatura, srednoPred2007, ucilisnaMatura, drzavnaMatura, m_BrojNaOcenki };
             foreach (Control panel in all)
             {
+                m_SirinaBodiranje = Math.Max(m_SirinaBodiranje, panel.Width);
                 panel.Dock = DockStyle.Top;
                 panel.Visible = false;
                 pnlBodiranje.Controls.Add(panel);
@@ -179,10 +181,15 @@ namespace velvaVio.Kandidat
             {
                 m_Paneli.TryGetValue(m_BindingSource.Current.TipNaBodiranje, out visible);
             }
+            int height = 0;
             foreach (Control panel in pnlBodiranje.Controls)
             {
-                panel.Visible = visible != null && Array.IndexOf(visible, panel) >= 0;
+                bool show = visible != null && Array.IndexOf(visible, panel) >= 0;
+                panel.Visible = show;
+                height += show ? panel.Height : 0;
             }
+            // Mono gives no scroll bar for the panels docked to the top.
+            pnlBodiranje.AutoScrollMinSize = new System.Drawing.Size(height > 0 ? m_SirinaBodiranje : 0, height);
         }
 
         void bcmbTipNaBodiranje_SelectedEnumValueChanged(object sender, EventArgs e)
@@ -290,6 +297,9 @@ namespace velvaVio.Kandidat
             if (kandidat.Nacionalnost == null) kandidat.Nacionalnost = new CNacionalnost();
             if (kandidat.KategorijaNaKandidat == null) kandidat.KategorijaNaKandidat = new CKategorijaNaKandidat();
             if (kandidat.GradNaStudiranje == null) kandidat.GradNaStudiranje = new CGradNaStudiranje();
+            // The form has no fields for these; a candidate saved without them comes back with none.
+            if (kandidat.Opstina == null) kandidat.Opstina = new COpstina();
+            if (kandidat.Struka == null) kandidat.Struka = new CStruka();
 
             m_BindingSource.Bind(new List<CKandidat>(new CKandidat[] { kandidat }), false);
             PrikaziBodiranje();
