@@ -141,10 +141,11 @@ namespace daldaLin.Backup
             }
             try
             {
-                // Both buttons stay disabled while the worker runs; CloseDialog or the catch below
-                // re-enables them.
+                // The buttons stay disabled while the worker runs; CloseDialog or the catch below
+                // re-enables them. Close too: closed mid-backup, the worker's Invoke fails.
                 WorkspaceDialog.EnableButton(WorkspaceDialogButtons.OK, false);
                 WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Cancel, false);
+                WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Close, false);
                 string conn = ZalmeDor.Database.daldaLin.CreateConnectionString(null);
                 m_SQLConn = new SqlConnection(conn);
                 m_SQLConn.Open();
@@ -160,6 +161,7 @@ namespace daldaLin.Backup
             {
                 WorkspaceDialog.EnableButton(WorkspaceDialogButtons.OK, true);
                 WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Cancel, true);
+                WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Close, true);
                 this.backupProgress.Visible = false;
                 throw;
             }
@@ -218,6 +220,7 @@ namespace daldaLin.Backup
         {
             WorkspaceDialog.EnableButton(WorkspaceDialogButtons.OK, true);
             WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Cancel, true);
+            WorkspaceDialog.EnableButton(WorkspaceDialogButtons.Close, true);
             this.backupProgress.Visible = false;
             // Closing goes through Cancel because OK is intercepted to start a backup.
             WorkspaceDialog.PreformClick(WorkspaceDialogButtons.Cancel);

@@ -224,6 +224,8 @@ namespace daldaLin.Backup
 
 				WorkspaceDialog.EnableButton(ZalmeDor.GUI.WorkspaceDialogButtons.OK, false);
 				WorkspaceDialog.EnableButton(ZalmeDor.GUI.WorkspaceDialogButtons.Cancel, false);
+				// Close too: closed mid-restore, the worker's Invoke fails and the program ends.
+				WorkspaceDialog.EnableButton(ZalmeDor.GUI.WorkspaceDialogButtons.Close, false);
 				
 				string sqlConn = ZalmeDor.Database.daldaLin.CreateConnectionString(null);
 				m_SQLConn = new SqlConnection(sqlConn);
@@ -242,6 +244,7 @@ namespace daldaLin.Backup
 			{
 				WorkspaceDialog.EnableButton(ZalmeDor.GUI.WorkspaceDialogButtons.OK, true);
 				WorkspaceDialog.EnableButton(ZalmeDor.GUI.WorkspaceDialogButtons.Cancel, true);
+				WorkspaceDialog.EnableButton(ZalmeDor.GUI.WorkspaceDialogButtons.Close, true);
 				restoreProgress.Visible = false;
 				throw;
 			}
@@ -336,6 +339,7 @@ namespace daldaLin.Backup
 		{
 			WorkspaceDialog.EnableButton(ZalmeDor.GUI.WorkspaceDialogButtons.OK, true);
 			WorkspaceDialog.EnableButton(ZalmeDor.GUI.WorkspaceDialogButtons.Cancel, true);
+			WorkspaceDialog.EnableButton(ZalmeDor.GUI.WorkspaceDialogButtons.Close, true);
 			restoreProgress.Visible = false;
 
 			// simply press the cancel button
