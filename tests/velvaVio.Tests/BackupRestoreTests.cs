@@ -43,6 +43,9 @@ namespace velvaVio.Tests
         /// </summary>
         public class DatabaseDialogProbe : MarshalByRefObject
         {
+            /// <summary>Whether the dialog's Close button was enabled right after OK (and its answers) returned.</summary>
+            public bool CloseEnabled;
+
             public string[] Run(string command, string property, string value)
             {
                 List<string> messages = new List<string>();
@@ -61,7 +64,12 @@ namespace velvaVio.Tests
                             seen.Add(form);
                             object content = dialog.DialogContent;
                             content.GetType().GetProperty(property, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(content, value, null);
-                            form.BeginInvoke(new MethodInvoker(delegate { dialog.PreformClick(WorkspaceDialogButtons.OK); }));
+                            form.BeginInvoke(new MethodInvoker(delegate
+                            {
+                                dialog.PreformClick(WorkspaceDialogButtons.OK);
+                                // The worker waits for this thread at its first Invoke, so it is still running here.
+                                CloseEnabled = form.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).First(b => WorkspaceDialogButtons.Close.Equals(b.Tag)).Enabled;
+                            }));
                         }
                         else if (dialog != null && forms.All(f => messageText(f) == null)
                             && form.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).First(b => WorkspaceDialogButtons.OK.Equals(b.Tag)).Enabled)
@@ -100,8 +108,11 @@ namespace velvaVio.Tests
 
         private string Backup()
         {
-            string[] messages = m_Database.Create<DatabaseDialogProbe>().Run("velvaVio\\Database\\Backup\\", "BackupDirectory", m_Folder);
+            DatabaseDialogProbe program = m_Database.Create<DatabaseDialogProbe>();
+            string[] messages = program.Run("velvaVio\\Database\\Backup\\", "BackupDirectory", m_Folder);
             Assert.Equal(new[] { "The backup was made successfully." }, messages);
+            // Close pressed while the worker runs would close the dialog under it and end the program.
+            Assert.False(program.CloseEnabled);
             return Directory.GetFiles(m_Folder, "*.cab").Single();
         }
 
@@ -142,7 +153,10 @@ namespace velvaVio.Tests
             program.Execute("DELETE FROM tblKandidatNasoka WHERE KandidatID = @id", deleted);
             program.Execute("DELETE FROM tblKandidat WHERE ID = @id", deleted);
 
-            Assert.Equal(new[] { "Restoring replaces the data in the database. Continue?", "The database was restored successfully." }, Restore(archive));
+            DatabaseDialogProbe restore = m_Database.Create<DatabaseDialogProbe>();
+            Assert.Equal(new[] { "Restoring replaces the data in the database. Continue?", "The database was restored successfully." },
+                restore.Run("velvaVio\\Database\\Restore\\", "BackupFile", archive));
+            Assert.False(restore.CloseEnabled);
             Assert.Equal(before, m_Data.Find(changed, "4001", "010194001").Concat(m_Data.Find(deleted, "4002", "010194002")).ToArray());
         }
 
