@@ -17,16 +17,34 @@ namespace velvaVio.Data
             set { m_ID = value; }
         }
 
+        [StrukaCollumnAtrribute("STR_OZNAKA")]
         public string Oznaka
         {
             get { return m_Oznaka; }
             set { m_Oznaka = value; }
         }
 
+        [StrukaCollumnAtrribute("STR_IME")]
         public string Ime
         {
             get { return m_Ime; }
             set { m_Ime = value; }
+        }
+    }
+
+    /// <summary>
+    /// Marks the columns the Struka picker shows.
+    /// </summary>
+    [System.AttributeUsage(System.AttributeTargets.Property)]
+    public class StrukaCollumnAtrribute : ZalmeDor.DataBinding.oXDataGridCollumnAttribute
+    {
+        public StrukaCollumnAtrribute()
+        {
+        }
+
+        public StrukaCollumnAtrribute(string headerText)
+        {
+            m_HeaderText = headerText;
         }
     }
 }

@@ -27,6 +27,9 @@ namespace velvaVio.Kandidat
         private velvaVio.Nacionalnost.NacionalnostPopup m_NacionalnostPopup;
         private velvaVio.KategorijaNaKandidat.KategorijaNaKandidatPopup m_KategorijaNaKandidatPopup;
         private velvaVio.GradNaStudiranje.GradNaStudiranjePopup m_GradNaStudiranjePopup;
+        private velvaVio.Opstina.OpstinaPopup m_OpstinaPopup;
+        private velvaVio.StrednoUciliste.StrednoUcilistePopup m_StrednoUcilistePopup;
+        private velvaVio.Struka.StrukaPopup m_StrukaPopup;
 
         private ucNasokaEditor m_NasokaEditor;
         private ucBrojNaOcenki m_BrojNaOcenki;
@@ -113,6 +116,12 @@ namespace velvaVio.Kandidat
             Bind(blblKategorijaNaKandidat, "KategorijaNaKandidat.Ime");
             Bind(btxtGradNaStudiranje, "GradNaStudiranje.Oznaka");
             Bind(blblGradNaStudiranje, "GradNaStudiranje.Ime");
+            Bind(btxtOpstina, "Opstina.Oznaka");
+            Bind(blblOpstina, "Opstina.Ime");
+            Bind(btxtStrednoUciliste, "StrednoUciliste.Oznaka");
+            Bind(blblStrednoUciliste, "StrednoUciliste.Ime");
+            Bind(btxtStruka, "Struka.Oznaka");
+            Bind(blblStruka, "Struka.Ime");
         }
 
         /// <summary>
@@ -139,6 +148,21 @@ namespace velvaVio.Kandidat
             m_GradNaStudiranjePopup.ParentControl = btxtGradNaStudiranje;
             m_GradNaStudiranjePopup.Accept += new PopupFormEventHandler(m_GradNaStudiranjePopup_Accept);
             pfcGradNaStudiranje.PopupForm = m_GradNaStudiranjePopup;
+
+            m_OpstinaPopup = new velvaVio.Opstina.OpstinaPopup();
+            m_OpstinaPopup.ParentControl = btxtOpstina;
+            m_OpstinaPopup.Accept += new PopupFormEventHandler(m_OpstinaPopup_Accept);
+            pfcOpstina.PopupForm = m_OpstinaPopup;
+
+            m_StrednoUcilistePopup = new velvaVio.StrednoUciliste.StrednoUcilistePopup();
+            m_StrednoUcilistePopup.ParentControl = btxtStrednoUciliste;
+            m_StrednoUcilistePopup.Accept += new PopupFormEventHandler(m_StrednoUcilistePopup_Accept);
+            pfcStrednoUciliste.PopupForm = m_StrednoUcilistePopup;
+
+            m_StrukaPopup = new velvaVio.Struka.StrukaPopup();
+            m_StrukaPopup.ParentControl = btxtStruka;
+            m_StrukaPopup.Accept += new PopupFormEventHandler(m_StrukaPopup_Accept);
+            pfcStruka.PopupForm = m_StrukaPopup;
         }
 
         private void InitializeBodiranje()
@@ -297,8 +321,8 @@ namespace velvaVio.Kandidat
             if (kandidat.Nacionalnost == null) kandidat.Nacionalnost = new CNacionalnost();
             if (kandidat.KategorijaNaKandidat == null) kandidat.KategorijaNaKandidat = new CKategorijaNaKandidat();
             if (kandidat.GradNaStudiranje == null) kandidat.GradNaStudiranje = new CGradNaStudiranje();
-            // The form has no fields for these; a candidate saved without them comes back with none.
             if (kandidat.Opstina == null) kandidat.Opstina = new COpstina();
+            if (kandidat.StrednoUciliste == null) kandidat.StrednoUciliste = new CStrednoUciliste();
             if (kandidat.Struka == null) kandidat.Struka = new CStruka();
 
             m_BindingSource.Bind(new List<CKandidat>(new CKandidat[] { kandidat }), false);
@@ -327,6 +351,30 @@ namespace velvaVio.Kandidat
             CGradNaStudiranje grad = e.Object as CGradNaStudiranje;
             m_BindingSource.Current.GradNaStudiranje = grad;
             m_BindingSource.Current.GradNaStudiranjeID = grad.ID;
+            m_BindingSource.ResetCurrentItem();
+        }
+
+        void m_OpstinaPopup_Accept(object sender, PopupFormEventArgs e)
+        {
+            COpstina opstina = e.Object as COpstina;
+            m_BindingSource.Current.Opstina = opstina;
+            m_BindingSource.Current.OpstinaID = opstina.ID;
+            m_BindingSource.ResetCurrentItem();
+        }
+
+        void m_StrednoUcilistePopup_Accept(object sender, PopupFormEventArgs e)
+        {
+            CStrednoUciliste uciliste = e.Object as CStrednoUciliste;
+            m_BindingSource.Current.StrednoUciliste = uciliste;
+            m_BindingSource.Current.StrednoUcilisteID = uciliste.ID;
+            m_BindingSource.ResetCurrentItem();
+        }
+
+        void m_StrukaPopup_Accept(object sender, PopupFormEventArgs e)
+        {
+            CStruka struka = e.Object as CStruka;
+            m_BindingSource.Current.Struka = struka;
+            m_BindingSource.Current.StrukaID = struka.ID;
             m_BindingSource.ResetCurrentItem();
         }
     }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using velvaVio.Data;
 
 namespace velvaVio.DatabseProviders
@@ -8,5 +9,7 @@ namespace velvaVio.DatabseProviders
     public interface IDBStrednoUciliste
     {
         CStrednoUciliste Find(int id);
+        List<CStrednoUciliste> GetAll();
+        List<CStrednoUciliste> ApplyFilter(string dataPropertyName, string expresion);
     }
 }

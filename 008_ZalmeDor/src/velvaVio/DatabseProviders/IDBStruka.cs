@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using velvaVio.Data;
 
 namespace velvaVio.DatabseProviders
@@ -8,5 +9,7 @@ namespace velvaVio.DatabseProviders
     public interface IDBStruka
     {
         CStruka Find(int id);
+        List<CStruka> GetAll();
+        List<CStruka> ApplyFilter(string dataPropertyName, string expresion);
     }
 }
