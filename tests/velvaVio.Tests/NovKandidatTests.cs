@@ -67,6 +67,7 @@ namespace velvaVio.Tests
                 k.UpisenBroj = upisenBroj; k.EMBG = embg; k.Prezime = "Николова"; k.TatkovoIme = "Петар"; k.Ime = "Ива";
                 k.Adresa = "Партизанска 1"; k.Pol = KandidatPolEnum.Женски; k.Status = KandidatStatusEnum.Редовен;
                 k.TipNaBodiranje = KandidatTipNaBoduvanjeEnum.ЗавршенИспит;
+                k.OpstinaID = 2; k.StrednoUcilisteID = 3; k.StrukaID = 3;
                 k.Bodiranje.VkupnoPredmeti = 10; k.Bodiranje.Petki = petki; k.Bodiranje.Cetvorki = 4;
                 k.Bodiranje.ZadolzitelenPredmet = "Математика"; k.Bodiranje.ZadolzitelenPredmetOcenka = 5;
                 k.Bodiranje.IzborenPredmet = "Физика"; k.Bodiranje.IzborenPredmetOcenka = 4;
@@ -106,6 +107,7 @@ namespace velvaVio.Tests
             {
                 CKandidat k = Provider<IDBKandidat>().FindByID(Provider<IDBKandidat>().FindByUpisenBroj(upisenBroj).ID);
                 return string.Join("|", k.UpisenBroj, k.EMBG, k.Prezime, k.Ime, k.Adresa, k.Pol, k.TipNaBodiranje, k.Fakultet,
+                    k.Opstina.Ime, k.StrednoUciliste.Ime, k.Struka.Ime,
                     k.Bodiranje.Petki, k.Bodiranje.ZadolzitelenPredmet, k.Bodiranje.BodoviOdStredno.ToString("0.##"), k.Bodiranje.BodoviDopolnitelni.ToString("0.##"),
                     k.Bodiranje.BodoviVkupno.ToString("0.##"), string.Join(",", k.Nasoki.ConvertAll(n => n.ID)));
             }
@@ -157,11 +159,11 @@ namespace velvaVio.Tests
             Assert.True(m_Program.LogIn("admin"));
             m_Program.Open();
             Assert.Empty(m_Program.New("6001", "0202002450011", new[] { 2, 1 }, 6));
-            Assert.Equal("6001|0202002450011|Николова|Ива|Партизанска 1|Женски|ЗавршенИспит|Економски факултет|6|Математика|55.2|18.4|73.6|2,1",
+            Assert.Equal("6001|0202002450011|Николова|Ива|Партизанска 1|Женски|ЗавршенИспит|Економски факултет|Битола|Електротехничко училиште|Електротехничка|6|Математика|55.2|18.4|73.6|2,1",
                 m_Program.Find("6001"));
 
             Assert.Equal("", m_Program.Edit("Јовановска"));
-            Assert.Equal("6001|0202002450011|Јовановска|Ива|Партизанска 1|Женски|ЗавршенИспит|Економски факултет|6|Математика|55.2|18.4|73.6|2",
+            Assert.Equal("6001|0202002450011|Јовановска|Ива|Партизанска 1|Женски|ЗавршенИспит|Економски факултет|Битола|Електротехничко училиште|Електротехничка|6|Математика|55.2|18.4|73.6|2",
                 m_Program.Find("6001"));
         }
 
