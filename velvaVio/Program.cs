@@ -19,15 +19,22 @@ namespace velvaVio
 
             PortalAddingManager.Manager.ReadAddins();
             PortalAddingManager.Manager.BuildAddins();
-            if (!ZalmeDor.Database.daldaLin.Check())
-                return;
-            oXDBProviderManager.DBProviders.InitializeProvider(null);
-            if (!Login.Run())
-                return;
+            try
+            {
+                if (!ZalmeDor.Database.daldaLin.Check())
+                    return;
+                oXDBProviderManager.DBProviders.InitializeProvider(null);
+                if (!Login.Run())
+                    return;
 
-            workspace.PrepareToShow();
-            Application.Run(workspace);
-            oXServices.Services.UnloadServices();
+                workspace.PrepareToShow();
+                Application.Run(workspace);
+            }
+            finally
+            {
+                // Also on a cancelled start: the log service's queue thread keeps the process alive.
+                oXServices.Services.UnloadServices();
+            }
         }
     }
 }
