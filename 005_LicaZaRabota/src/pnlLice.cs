@@ -686,6 +686,9 @@ namespace LicaZaRabota
                 }
             }
             base.Dispose(disposing);
+            // The rest on the dispose path only: the finalizer thread must not touch the controls.
+            if (!disposing)
+                return;
 
             if (m_EditNavigate != null)
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ZalmeDor;
@@ -15,7 +16,7 @@ namespace velvaVio.Tests
         /// <summary>Starts the framework in the program's domain as Main does, up to the shown window.</summary>
         public class StartupProbe : MarshalByRefObject
         {
-            public string[] Start()
+            private static ZalmeDor.Workspace.calreNia StartMainWindow()
             {
                 ZalmeDor.Workspace.calreNia workspace = new ZalmeDor.Workspace.calreNia();
                 calreNiaSingleton.WorkSpace = workspace;
@@ -24,7 +25,12 @@ namespace velvaVio.Tests
                 oXDBProviderManager.DBProviders.InitializeProvider(null);
                 Login.LogIn("admin", "");
                 workspace.PrepareToShow();
+                return workspace;
+            }
 
+            public string[] Start()
+            {
+                ZalmeDor.Workspace.calreNia workspace = StartMainWindow();
                 List<string> seen = new List<string>();
                 foreach (ToolStripMenuItem top in workspace.MainMenuStrip.Items)
                 {
@@ -36,6 +42,32 @@ namespace velvaVio.Tests
                     seen.Add("pad:" + pad.Title);
                 workspace.Dispose();
                 return seen.ToArray();
+            }
+
+            private static ToolStripMenuItem Menu(MenuStrip menu, string top, string item)
+            {
+                ToolStripMenuItem parent = menu.Items.Cast<ToolStripMenuItem>().First(i => i.Text == top);
+                return parent.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == item);
+            }
+
+            /// <summary>
+            /// Shows the main window, opens Updates → Candidate category, puts the focus into its code
+            /// box and closes it with File → Close; then lets the finalisers run. Returns whether the
+            /// closed screen was disposed and how many screens are left open.
+            /// </summary>
+            public string OpenFocusClose()
+            {
+                ZalmeDor.Workspace.calreNia workspace = StartMainWindow();
+                workspace.Show();
+                Menu(workspace.MainMenuStrip, "Updates", "Candidate category").PerformClick();
+                Control screen = workspace.ActivWindow.WindowContent.Control;
+                screen.Controls.Find("btxtOznaka", true)[0].Focus();
+                Menu(workspace.MainMenuStrip, "File", "Close").PerformClick();
+                string closed = screen.IsDisposed + " " + workspace.Views.Count;
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                workspace.Dispose();
+                return closed;
             }
 
             public string[] Texts(string[] ids)
@@ -62,6 +94,13 @@ namespace velvaVio.Tests
                 Assert.Contains("pad:Updates", seen);
                 Assert.Contains("pad:Candidate", seen);
             }
+        }
+
+        [Fact]
+        public void ScreenClosedWithTheFocusInItIsDisposedAndNotLeftToTheFinaliser()
+        {
+            using (ProgramDomain domain = new ProgramDomain())
+                Assert.Equal("True 0", domain.Create<StartupProbe>().OpenFocusClose());
         }
 
         [Fact]

@@ -74,13 +74,17 @@ namespace ZalmeDor.GUI
 
         protected override void Dispose(bool disposing)
         {
-            // Runs backwards because disposing a child removes it from Controls. A forward loop
-            // would skip every other child.
-            for (int i = this.Controls.Count - 1; i >= 0; i--)
+            // On the dispose path only: the finalizer thread must not touch the controls.
+            if (disposing)
             {
-                this.Controls[i].Dispose();
+                // Runs backwards because disposing a child removes it from Controls. A forward loop
+                // would skip every other child.
+                for (int i = this.Controls.Count - 1; i >= 0; i--)
+                {
+                    this.Controls[i].Dispose();
+                }
+                this.Controls.Clear();
             }
-            this.Controls.Clear();
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -37,8 +37,9 @@ namespace ZalmeDor.DataBinding
 
         protected override void Dispose(bool disposing)
         {
-            //---Stop the bind process.
-            this.DataSource = null;
+            //---Stop the bind process (not from the finalizer thread, whose bound controls may be gone).
+            if (disposing)
+                this.DataSource = null;
             base.Dispose(disposing);
         }
 

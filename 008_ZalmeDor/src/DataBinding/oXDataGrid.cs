@@ -440,7 +440,8 @@ namespace ZalmeDor.DataBinding
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            this.DataSource = null;
+            if (disposing)
+                this.DataSource = null;
             base.Dispose(disposing);
         }
 

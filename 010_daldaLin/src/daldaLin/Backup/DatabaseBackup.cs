@@ -22,6 +22,8 @@ namespace daldaLin.Backup
  	    // recomputed.
  	    IWorkspaceDialog wd = calreNiaSingleton.WorkSpace.CreateDialog(new ucBackup());
       	    wd.ShowWorkspaceDialog(calreNiaSingleton.WorkSpace.MainForm);
+            // Disposed here on the UI thread once closed, not left to the finaliser.
+            wd.Dispose();
             return null;
         }
     }

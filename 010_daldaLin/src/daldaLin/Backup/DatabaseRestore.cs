@@ -19,6 +19,8 @@ namespace daldaLin.Backup
  	    // Each run builds a fresh restore control shown modally over the main form.
  	    IWorkspaceDialog wd = calreNiaSingleton.WorkSpace.CreateDialog(new ucRestore());
       	    wd.ShowWorkspaceDialog(calreNiaSingleton.WorkSpace.MainForm);
+            // Disposed here on the UI thread once closed, not left to the finaliser.
+            wd.Dispose();
             return null;
         }
     }

@@ -139,7 +139,8 @@ namespace ZalmeDor.Workspace
 
         protected override void Dispose(bool disposing)
         {
-            if (m_FrmWindow != null)
+            // On the dispose path only: the finalizer thread must not touch the controls.
+            if (disposing && m_FrmWindow != null)
             {
                 // The form is taken off the page so that base.Dispose does not dispose it along
                 // with the page's children.

@@ -64,7 +64,12 @@ namespace ZalmeDor.Workspace
 
             WindowTabPage page = TabPage;
             if (page != null && page.Parent != null)
+            {
+                // The focus leaves the page first: Mono's TabControl throws when the page it
+                // removes holds the focus, and the window would then be left undisposed.
+                page.Parent.Focus();
                 page.Parent.Controls.Remove(page);
+            }
             calreNiaSingleton.WorkSpace.CloseView(m_WindowContent);
             if (WindowClosed != null)
                 WindowClosed(this, EventArgs.Empty);
