@@ -37,7 +37,9 @@ namespace velvaVio
             if (operatorLice == null || operatorLice.Password != password)
                 return false;
 
-            BaseGlobal.Global["Lice"] = operatorLice;
+            // The session holds the operator's whole record, as the operators screen reads it:
+            // saving it (change of password) writes every field back.
+            BaseGlobal.Global["Lice"] = dbLice.GetLica().Find(l => l.Lice == operatorLice.Lice);
             IDBConfigProvider config = (IDBConfigProvider)oXDBProviderManager.DBProviders.GetProvider(typeof(IDBConfigProvider));
             BaseGlobal.Global["FAKULTET"] = config.GetConfig("FAKULTET").Vrednost;
             BaseGlobal.Global["UPISENROK"] = config.GetConfig("UPISENROK").Vrednost;

@@ -179,11 +179,15 @@ namespace velvaVio.Tests
                 return new[] { before, oXSecurity.CheckRequestPermission(menu) };
             }
 
-            /// <summary>The change-password dialog from the dialog factory, confirmed with the given old password.</summary>
+            /// <summary>
+            /// The operator logged in; the change-password dialog from the dialog factory for the session
+            /// operator, as File → Change password builds it, confirmed with the given old password.
+            /// </summary>
             public string ChangePassword(string lice, string oldPassword, string newPassword)
             {
+                Assert.True(Login.LogIn(lice, Provider<IDBLice>().FindLice(lice).Password));
                 IDialogContent content = oXFactory<CIDEDialogFcatory, IDialogContent, IBaseBuilder<IDialogContent>>.Factory
-                    .Create<IChangeLicePassword>(new object[] { Provider<IDBLice>().FindLice(lice) });
+                    .Create<IChangeLicePassword>(new object[] { oXGlobal.Lice });
                 IWorkspaceDialog dialog = calreNiaSingleton.WorkSpace.CreateDialog(content);
                 ((Form)dialog).Show();
                 ((TextBox)Field(content, "txtOldPassword")).Text = oldPassword;
@@ -191,7 +195,8 @@ namespace velvaVio.Tests
                 ((TextBox)Field(content, "txtPodvrdiPassword")).Text = newPassword;
                 string shown = Answered(() => dialog.PreformClick(WorkspaceDialogButtons.OK));
                 ((Form)dialog).Dispose();
-                return shown + "|" + Provider<IDBLice>().FindLice(lice).Password;
+                CLice stored = Provider<IDBLice>().GetLica().Find(l => l.Lice == lice);
+                return string.Join("|", shown, stored.Password, stored.Jazik, stored.Aktivno);
             }
 
             /// <summary>Enter in a text box inside a panel: the chars its KeyPress handlers saw, and the control that has the focus after.</summary>
@@ -259,8 +264,9 @@ namespace velvaVio.Tests
         public void PasswordIsChangedAndRefusedWithAWrongOldPassword()
         {
             m_Program.Person("PASS7");
-            Assert.Equal("Грешна стара лозинка|secret", m_Program.ChangePassword("PASS7", "wrong", "new1"));
-            Assert.Equal("Лозинката е успешно променета|new1", m_Program.ChangePassword("PASS7", "secret", "new1"));
+            Assert.Equal("Грешна стара лозинка|secret|English|N", m_Program.ChangePassword("PASS7", "wrong", "new1"));
+            // The operator's other fields stay as they were.
+            Assert.Equal("Лозинката е успешно променета|new1|English|N", m_Program.ChangePassword("PASS7", "secret", "new1"));
         }
     }
 }

@@ -171,6 +171,21 @@ namespace ZalmeDor.Controls
 
         #endregion
 
+        /// <summary>
+        /// A bound value that is not in the list shows as no selection (Mono's drop-down list would
+        /// keep showing the previous item).
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (FindStringExact(value) < 0)
+                    SelectedIndex = -1;
+                base.Text = value;
+            }
+        }
+
         #region Protected
 
         protected override void Dispose( bool disposing )
