@@ -22,6 +22,8 @@ namespace velvaVio.DGVPrinter
         private float[] m_ColumnWidths;
         private int m_CurrentRow;
         private int m_PageNumber;
+        /// <summary>Page units in a hundredth of an inch: 1, or 0.72 where the page is laid out in points.</summary>
+        private float m_Scale;
 
         public DGVPrinter()
         {
@@ -138,7 +140,17 @@ namespace velvaVio.DGVPrinter
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            Rectangle bounds = e.MarginBounds;
+            // Mono's printer graphics (not the preview's) places and sizes text in points whatever the
+            // page unit, and text in a layout box of hundredths of an inch came out blank: the printed
+            // page is laid out in points.
+            m_Scale = 1f;
+            if (!printDoc.PrintController.IsPreview)
+            {
+                g.PageUnit = GraphicsUnit.Point;
+                m_Scale = 0.72f;
+            }
+            RectangleF bounds = new RectangleF(e.MarginBounds.X * m_Scale, e.MarginBounds.Y * m_Scale,
+                e.MarginBounds.Width * m_Scale, e.MarginBounds.Height * m_Scale);
             m_PageNumber++;
             if (m_ColumnWidths == null)
             {
@@ -160,7 +172,7 @@ namespace velvaVio.DGVPrinter
                 using (StringFormat sf = new StringFormat(TitleFormatFlags))
                 {
                     sf.Alignment = StringAlignment.Center;
-                    SizeF size = g.MeasureString(Title, TitleFont, bounds.Width, sf);
+                    SizeF size = g.MeasureString(Title, TitleFont, (int)bounds.Width, sf);
                     g.DrawString(Title, TitleFont, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, size.Height), sf);
                     y += size.Height + TitleFont.GetHeight(g) / 2;
                 }
@@ -260,7 +272,7 @@ namespace velvaVio.DGVPrinter
             return height;
         }
 
-        private void DrawTail(Graphics g, Rectangle bounds, float y)
+        private void DrawTail(Graphics g, RectangleF bounds, float y)
         {
             using (StringFormat sf = new StringFormat())
             {
@@ -297,14 +309,14 @@ namespace velvaVio.DGVPrinter
             }
         }
 
-        private void ComputeColumnWidths(int pageWidth)
+        private void ComputeColumnWidths(float pageWidth)
         {
             float total = 0;
             m_ColumnWidths = new float[m_Columns.Count];
             for (int c = 0; c < m_Columns.Count; c++)
             {
-                m_ColumnWidths[c] = m_Columns[c].Width;
-                total += m_Columns[c].Width;
+                m_ColumnWidths[c] = m_Columns[c].Width * m_Scale;
+                total += m_ColumnWidths[c];
             }
             if (total > 0 && (PorportionalColumns || total > pageWidth))
             {

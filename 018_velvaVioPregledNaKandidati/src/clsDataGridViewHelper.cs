@@ -73,10 +73,10 @@ namespace velvaVio.PregledNaKandidati
 			else
 			{
 				m_DataGrid.Columns.Remove(m_Column);
-				// Mono's grid does not repaint after a column is removed; the removed column stayed on
-				// screen until the next search.
-				m_DataGrid.Invalidate();
 			}
+			// Mono's grid does not repaint after a column is added or removed; the change stayed off
+			// screen until the next search.
+			m_DataGrid.Invalidate();
 		}
 	}
 }

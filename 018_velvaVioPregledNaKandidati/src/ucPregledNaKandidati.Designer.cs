@@ -482,7 +482,7 @@ namespace velvaVio.PregledNaKandidati
             this.oXMultilangLabel3.Location = new System.Drawing.Point(35, 41);
             this.oXMultilangLabel3.Name = "oXMultilangLabel3";
             this.oXMultilangLabel3.Size = new System.Drawing.Size(66, 13);
-            this.oXMultilangLabel3.STR_ID = "STR_OD";
+            this.oXMultilangLabel3.STR_ID = "STR_DO";
             this.oXMultilangLabel3.TabIndex = 52;
             this.oXMultilangLabel3.Text = "STR_OD";
             this.oXMultilangLabel3.TextAlign = System.Drawing.ContentAlignment.BottomLeft;

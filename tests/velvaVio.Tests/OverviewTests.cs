@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using velvaVio.Data;
@@ -245,6 +247,18 @@ namespace velvaVio.Tests
                 return rez;
             }
 
+            /// <summary>
+            /// Print of the shown rows with the given title and first footer: the page setup and the
+            /// print dialog accepted, so the pages go to the default printer (the PDF queue).
+            /// </summary>
+            public void Print(string title, string footer)
+            {
+                Find<TextBox>(m_Screen, "btxtBoxHeader").Text = title;
+                Find<TextBox>(m_Screen, "btxtFooter1").Text = footer;
+                Action<Form> ok = f => { f.DialogResult = DialogResult.OK; f.Close(); };
+                Modal(Find<IButtonControl>(m_Screen, "btnPrint").PerformClick, f => true, ok, ok);
+            }
+
             private static int Dark(Bitmap page, int from, int to)
             {
                 int n = 0;
@@ -310,6 +324,24 @@ namespace velvaVio.Tests
             Assert.Equal(1, title[0]);
             Assert.True(title[1] > plain[1], "title drawn");
             Assert.True(komisija[1] > plain[1], "committee drawn");
+
+            // Printed to the PDF queue, the page carries what the preview shows.
+            string printTitle = "Print" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            Func<string[]> pdfs = () => Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+            string[] before = pdfs();
+            m_Program.Print(printTitle, "Footer line");
+            string pdf = null;
+            for (int i = 0; i < 300 && pdf == null; i++, System.Threading.Thread.Sleep(100))
+                pdf = pdfs().Except(before).FirstOrDefault();
+            Assert.True(pdf != null, "no PDF of the print in " + folder);
+            System.Threading.Thread.Sleep(500);
+            Process text = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string printed = text.StandardOutput.ReadToEnd();
+            text.WaitForExit();
+            File.Delete(pdf);
+            foreach (string shown in new[] { printTitle, "Surname", "8009", "80010", "Footer line" })
+                Assert.Contains(shown, printed);
         }
     }
 }

@@ -95,8 +95,12 @@ namespace ZalmeDor.Workspace
 
         public IWorkspaceWindow ShowView(IWindowContent windowContent)
         {
+            // The content is laid out once its tab page has its place: squeezed into the new window and
+            // page first, its anchored controls lost size under Mono that they never got back.
+            windowContent.Control.SuspendLayout();
             wsFrmWindow window = new wsFrmWindow(windowContent);
             m_Tabs.TabPages.Add(new WindowTabPage(window));
+            windowContent.Control.ResumeLayout();
             return window;
         }
 
