@@ -252,7 +252,7 @@ namespace NovKandidat.Bodiranje
             this.Controls.Add(this.oXMultilangLabel1);
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.Name = "ucSrednoPred2007";
-            this.Size = new System.Drawing.Size(520, 180);
+            this.Size = new System.Drawing.Size(470, 180);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

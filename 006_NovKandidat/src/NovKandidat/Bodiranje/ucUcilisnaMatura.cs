@@ -210,7 +210,7 @@ namespace NovKandidat.Bodiranje
             this.Controls.Add(this.oXMultilangLabel1);
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.Name = "ucUcilisnaMatura";
-            this.Size = new System.Drawing.Size(520, 150);
+            this.Size = new System.Drawing.Size(470, 150);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
