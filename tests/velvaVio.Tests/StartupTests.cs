@@ -70,6 +70,24 @@ namespace velvaVio.Tests
                 return closed;
             }
 
+            /// <summary>
+            /// Shows the main window with Candidate category and User accounts open, selects the first
+            /// tab and closes it with File → Close; returns the screen then selected and whether it shows.
+            /// </summary>
+            public string CloseSelectedFirstTab()
+            {
+                ZalmeDor.Workspace.calreNia workspace = StartMainWindow();
+                workspace.Show();
+                Menu(workspace.MainMenuStrip, "Updates", "Candidate category").PerformClick();
+                IWorkspaceWindow first = workspace.ActivWindow;
+                Menu(workspace.MainMenuStrip, "Updates", "User accounts").PerformClick();
+                first.SelectWindow();
+                Menu(workspace.MainMenuStrip, "File", "Close").PerformClick();
+                string shown = workspace.ActivWindow.Title + " " + workspace.ActivWindow.WindowContent.Control.Visible;
+                workspace.Dispose();
+                return shown;
+            }
+
             public string[] Texts(string[] ids)
             {
                 string[] texts = new string[ids.Length];
@@ -101,6 +119,13 @@ namespace velvaVio.Tests
         {
             using (ProgramDomain domain = new ProgramDomain())
                 Assert.Equal("True 0", domain.Create<StartupProbe>().OpenFocusClose());
+        }
+
+        [Fact]
+        public void ClosingTheSelectedTabShowsTheScreenThenSelected()
+        {
+            using (ProgramDomain domain = new ProgramDomain())
+                Assert.Equal("User accounts True", domain.Create<StartupProbe>().CloseSelectedFirstTab());
         }
 
         [Fact]

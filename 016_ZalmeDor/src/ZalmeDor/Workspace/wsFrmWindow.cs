@@ -67,8 +67,13 @@ namespace ZalmeDor.Workspace
             {
                 // The focus leaves the page first: Mono's TabControl throws when the page it
                 // removes holds the focus, and the window would then be left undisposed.
-                page.Parent.Focus();
-                page.Parent.Controls.Remove(page);
+                TabControl tabs = (TabControl)page.Parent;
+                tabs.Focus();
+                // A neighbour is selected first: Mono's TabControl, removing the selected page, leaves
+                // the page that then takes its index selected but hidden.
+                if (tabs.SelectedTab == page && tabs.TabCount > 1)
+                    tabs.SelectedIndex += tabs.SelectedIndex + 1 < tabs.TabCount ? 1 : -1;
+                tabs.Controls.Remove(page);
             }
             calreNiaSingleton.WorkSpace.CloseView(m_WindowContent);
             if (WindowClosed != null)
