@@ -140,9 +140,12 @@ namespace velvaVio.DGVPrinter
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            // Mono's printer graphics (not the preview's) places and sizes text in points whatever the
-            // page unit, and text in a layout box of hundredths of an inch came out blank: the printed
-            // page is laid out in points.
+            // Mono's printer graphics (not the preview's) places text in points whatever the page unit,
+            // and text in a layout box of hundredths of an inch came out blank: the printed page is laid
+            // out in points.
+            // It also draws a font's points as the display's pixels (10 pt text came out 13.3 pt), as the
+            // preview draws them in its hundredths of an inch: text is drawn from copies of the fonts at
+            // m_Scale of their size, so that it has the preview's size on the page.
             m_Scale = 1f;
             if (!printDoc.PrintController.IsPreview)
             {
@@ -159,6 +162,8 @@ namespace velvaVio.DGVPrinter
 
             Font cellFont = m_Grid.DefaultCellStyle.Font ?? m_Grid.Font;
             Font headerFont = new Font(m_Grid.ColumnHeadersDefaultCellStyle.Font ?? m_Grid.Font, FontStyle.Bold);
+            Font titleText = Scaled(TitleFont), headerText = Scaled(headerFont);
+            Font cellText = Scaled(cellFont), footerText = Scaled(FooterFont);
             float bottom = bounds.Bottom;
             if (PageNumbers)
             {
@@ -172,8 +177,8 @@ namespace velvaVio.DGVPrinter
                 using (StringFormat sf = new StringFormat(TitleFormatFlags))
                 {
                     sf.Alignment = StringAlignment.Center;
-                    SizeF size = g.MeasureString(Title, TitleFont, (int)bounds.Width, sf);
-                    g.DrawString(Title, TitleFont, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, size.Height), sf);
+                    SizeF size = g.MeasureString(Title, titleText, (int)bounds.Width, sf);
+                    g.DrawString(Title, titleText, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, size.Height), sf);
                     y += size.Height + TitleFont.GetHeight(g) / 2;
                 }
             }
@@ -188,7 +193,7 @@ namespace velvaVio.DGVPrinter
                     RectangleF cell = new RectangleF(x, y, m_ColumnWidths[c], headerHeight);
                     g.FillRectangle(Brushes.LightGray, cell);
                     g.DrawRectangle(Pens.Black, cell.X, cell.Y, cell.Width, cell.Height);
-                    g.DrawString(m_Columns[c].HeaderText, headerFont, Brushes.Black, Inset(cell), sf);
+                    g.DrawString(m_Columns[c].HeaderText, headerText, Brushes.Black, Inset(cell), sf);
                     x += m_ColumnWidths[c];
                 }
             }
@@ -215,7 +220,7 @@ namespace velvaVio.DGVPrinter
                     g.DrawRectangle(Pens.Black, cell.X, cell.Y, cell.Width, cell.Height);
                     using (StringFormat sf = CellFormat(Alignment(dgvCell.InheritedStyle.Alignment)))
                     {
-                        g.DrawString(value == null ? "" : value.ToString(), cellFont, Brushes.Black, Inset(cell), sf);
+                        g.DrawString(value == null ? "" : value.ToString(), cellText, Brushes.Black, Inset(cell), sf);
                     }
                     x += m_ColumnWidths[c];
                 }
@@ -241,7 +246,7 @@ namespace velvaVio.DGVPrinter
                 }
                 else
                 {
-                    DrawTail(g, bounds, y + FooterSpacing);
+                    DrawTail(g, bounds, y + FooterSpacing, footerText);
                 }
             }
 
@@ -252,10 +257,18 @@ namespace velvaVio.DGVPrinter
                 {
                     sf.Alignment = StringAlignment.Far;
                     float top = PageNumberInHeader ? bounds.Top - cellFont.GetHeight(g) : bounds.Bottom - cellFont.GetHeight(g);
-                    g.DrawString(text, cellFont, Brushes.Black, new RectangleF(bounds.Left, top, bounds.Width, cellFont.GetHeight(g)), sf);
+                    g.DrawString(text, cellText, Brushes.Black, new RectangleF(bounds.Left, top, bounds.Width, cellFont.GetHeight(g)), sf);
                 }
             }
-            headerFont.Dispose();
+            foreach (Font font in new Font[] { headerFont, titleText, headerText, cellText, footerText })
+            {
+                font.Dispose();
+            }
+        }
+
+        private Font Scaled(Font font)
+        {
+            return new Font(font.FontFamily, font.Size * m_Scale, font.Style, font.Unit);
         }
 
         private float TailHeight(Graphics g)
@@ -272,7 +285,7 @@ namespace velvaVio.DGVPrinter
             return height;
         }
 
-        private void DrawTail(Graphics g, RectangleF bounds, float y)
+        private void DrawTail(Graphics g, RectangleF bounds, float y, Font text)
         {
             using (StringFormat sf = new StringFormat())
             {
@@ -280,16 +293,16 @@ namespace velvaVio.DGVPrinter
                 float lineHeight = FooterFont.GetHeight(g);
                 foreach (string footer in Footers())
                 {
-                    g.DrawString(footer, FooterFont, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, lineHeight), sf);
+                    g.DrawString(footer, text, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, lineHeight), sf);
                     y += lineHeight + FooterSpacing;
                 }
                 if (Komisija.Count > 0)
                 {
-                    g.DrawString(Language.GetString("STR_Komisija"), FooterFont, Brushes.Black, bounds.Left, y);
+                    g.DrawString(Language.GetString("STR_Komisija"), text, Brushes.Black, bounds.Left, y);
                     y += lineHeight + FooterSpacing;
                     for (int i = 0; i < Komisija.Count; i++)
                     {
-                        g.DrawString(string.Format("{0}. {1}", i + 1, Komisija[i]), FooterFont, Brushes.Black, bounds.Left, y);
+                        g.DrawString(string.Format("{0}. {1}", i + 1, Komisija[i]), text, Brushes.Black, bounds.Left, y);
                         float lineX = bounds.Left + bounds.Width / 2;
                         g.DrawLine(Pens.Black, lineX, y + lineHeight, bounds.Right, y + lineHeight);
                         y += lineHeight + FooterSpacing;

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using velvaVio.Data;
 using velvaVio.DatabseProviders;
@@ -336,12 +338,30 @@ namespace velvaVio.Tests
                 pdf = pdfs().Except(before).FirstOrDefault();
             Assert.True(pdf != null, "no PDF of the print in " + folder);
             System.Threading.Thread.Sleep(500);
-            Process text = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-            string printed = text.StandardOutput.ReadToEnd();
-            text.WaitForExit();
+            Func<string, string> pdftotext = options =>
+            {
+                Process text = Process.Start(new ProcessStartInfo("pdftotext", options + " \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                string output = text.StandardOutput.ReadToEnd();
+                text.WaitForExit();
+                return output;
+            };
+            string printed = pdftotext("");
+            string boxes = pdftotext("-bbox");
             File.Delete(pdf);
             foreach (string shown in new[] { printTitle, "Surname", "8009", "80010", "Footer line" })
                 Assert.Contains(shown, printed);
+
+            // Printed text has the size that its layout measures: "Footer" in the footer font (Verdana 10 pt bold)
+            // is as wide on paper as measured at 10 pt.
+            Match word = Regex.Match(boxes, "xMin=\"([0-9.]+)\"[^>]*xMax=\"([0-9.]+)\"[^>]*>Footer<");
+            Assert.True(word.Success, boxes);
+            float onPaper = float.Parse(word.Groups[2].Value, CultureInfo.InvariantCulture) - float.Parse(word.Groups[1].Value, CultureInfo.InvariantCulture);
+            float measured;
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            using (Font font = new Font("Verdana", 10f, FontStyle.Bold))
+                measured = g.MeasureString("Footer", font, PointF.Empty, StringFormat.GenericTypographic).Width * 72f / g.DpiX;
+            Assert.InRange(onPaper / measured, 0.9f, 1.1f);
         }
     }
 }
