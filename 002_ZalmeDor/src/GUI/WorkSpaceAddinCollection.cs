@@ -12,7 +12,7 @@ namespace ZalmeDor.GUI
 
         #region Fields
         /// <summary>
-        /// Kept in insertion order until a lookup by parent path sorts it by Index.
+        /// Kept in insertion order; a lookup by parent path returns its result sorted by Index.
         /// </summary>
         private List<IWorkSpaceAddin> m_Addins= new List<IWorkSpaceAddin>();
         #endregion
@@ -50,7 +50,7 @@ namespace ZalmeDor.GUI
                     padCollection.Add(configPad);
                 }
             }
-            m_Addins.Sort(this);
+            padCollection.m_Addins.Sort(padCollection);
             return padCollection;
         }
 
