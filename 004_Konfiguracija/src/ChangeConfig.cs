@@ -469,8 +469,8 @@ namespace Konfiguracija
 
                       /// <summary>
                       /// Enter moves focus to the confirm button. This fires Leave, so the value is
-                      /// validated before it can be confirmed. Esc closes with Cancel and does not
-                      /// call CancelEdit.
+                      /// validated before it can be confirmed. Esc calls CancelEdit and closes with
+                      /// Cancel.
                       /// </summary>
                       private void txtConfigValue_KeyPress(object sender, KeyPressEventArgs e)
                       {
@@ -480,6 +480,7 @@ namespace Konfiguracija
                                   btnPotvrdi.Focus();
                                   return;
                               case '\x001B':
+                                  m_BindingSource.CancelEdit();
                                   this.DialogResult = DialogResult.Cancel;
                                   this.Close();
                                   return;
