@@ -204,9 +204,9 @@ namespace NovKandidat.Bodiranje
         {
             string KeyText = "0123456789.,";
             string KeyChar = e.KeyChar.ToString();
-            // Any character other than a digit, '.' or ',' is swallowed before it reaches the text
-            // box.
-            if (KeyText.IndexOf(KeyChar) < 0)
+            // Any printable character other than a digit, '.' or ',' is swallowed before it reaches
+            // the text box; control keys such as Backspace and copy/paste shortcuts pass through.
+            if (KeyText.IndexOf(KeyChar) < 0 && !char.IsControl(e.KeyChar))
             {
                 e.Handled = true;
             }
