@@ -119,6 +119,21 @@ namespace velvaVio.Tests
                 return string.Join("|", d.BrojNaPetki, d.BrojNaCetvorki, d.BrojNaTrojki, d.BrojNaDvojki, d.VkupnoOtcenki, d.Prosek.ToString("0.00"));
             }
 
+            /// <summary>Backspace, then a letter, pressed in the average grade box of the two panels without a grade count: whether each reaches the box.</summary>
+            public List<bool> GradeKeysLetThrough()
+            {
+                var paneli = (Dictionary<KandidatTipNaBoduvanjeEnum, Control[]>)Field(Field(m_Screen, "m_NovKandidat"), "m_Paneli");
+                List<bool> through = new List<bool>();
+                foreach (var tip in new[] { KandidatTipNaBoduvanjeEnum.СтранскаДипломаПред2007, KandidatTipNaBoduvanjeEnum.ВисокоИлиВишоОбразование })
+                    foreach (char key in new[] { '\b', 'x' })
+                    {
+                        KeyPressEventArgs e = new KeyPressEventArgs(key);
+                        typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field(paneli[tip][0], "btxtProsecnaOcena"), new object[] { e });
+                        through.Add(!e.Handled);
+                    }
+                return through;
+            }
+
             public bool Valid()
             {
                 return (bool)oXCommndFactory.Factory.ExecudeCommand("velvaVio\\PelvadexConfig\\Valid\\", "NovKandidat");
@@ -188,6 +203,13 @@ namespace velvaVio.Tests
             Assert.Equal("54+38=92", m_Program.Points("СтранскаДиплома"));
             Assert.Equal("0+45=45", m_Program.Points("СтранскаДипломаПред2007"));
             Assert.Equal("0+45=45", m_Program.Points("ВисокоИлиВишоОбразование"));
+        }
+
+        [Fact]
+        public void GradeBoxesTakeBackspaceAndRefuseLetters()
+        {
+            m_Program.Open();
+            Assert.Equal(new[] { true, false, true, false }, m_Program.GradeKeysLetThrough());
         }
 
         [Fact]

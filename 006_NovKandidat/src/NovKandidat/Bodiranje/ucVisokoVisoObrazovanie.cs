@@ -74,11 +74,11 @@ namespace NovKandidat.Bodiranje
         private void btxtPredmet1Ocenka_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Both '.' and ',' are accepted so either decimal separator can be typed. Every other
-            // character is swallowed.
+            // non-control character is swallowed.
             string allowedChars = "0123456789.,";
             string c = e.KeyChar.ToString();
 
-            if (allowedChars.IndexOf(c) < 0)
+            if (allowedChars.IndexOf(c) < 0 && !char.IsControl(e.KeyChar))
             {
                 e.Handled = true;
             }
