@@ -260,7 +260,7 @@ namespace ZalmeDor.Controls
             get { return m_GradinetFallOff; }
             set
             {
-                if (value > 1 && value < 0)
+                if (value > 1 || value < 0)
                 {
                     throw new Exception("Value must be between 0 and 1");
                 }
@@ -278,7 +278,7 @@ namespace ZalmeDor.Controls
             get { return m_GradientSpeed; }
             set
             {
-                if (value > 1 && value < 0)
+                if (value > 1 || value < 0)
                 {
                     throw new Exception("Value must be between 0 and 1");
                 }
