@@ -141,6 +141,7 @@ namespace ZalmeDor.Controls
             // Sets the background for the starting Enabled state, which no EnabledChanged event
             // reports.
             cmdButton_EnabledChanged(null,null);
+            base.OnLoad(e);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
