@@ -45,6 +45,7 @@ namespace ZalmeDor.Controls {
 					else
 					{
 						m_listView.Focus();
+						if (r != -1) m_listView.Items[r].Selected = false;
 						m_listView.Refresh();
 						m_listView.Items[m_listView.Items.Count - 1].Selected = true;
 						m_listView.Items[m_listView.Items.Count - 1].Focused = true;
@@ -81,6 +82,7 @@ namespace ZalmeDor.Controls {
 					}
 					else {
 						m_listView.Focus();
+						if (r != -1) m_listView.Items[r].Selected = false;
 						m_listView.Refresh();
 						m_listView.Items[0].Selected = true;
 						m_listView.Items[0].Focused = true;
