@@ -49,7 +49,14 @@ namespace ZalmeDor.Controls
         public void Delete(bool force)
         {
             m_ForceDelete = force;
-            Delete();
+            try
+            {
+                Delete();
+            }
+            finally
+            {
+                m_ForceDelete = false;
+            }
         }
 
         public void PrintPreview(bool force)
