@@ -87,7 +87,7 @@ namespace ZalmeDor.DataBinding
 			for(int i=0;i<count;i++)
 			{
 				DataGridViewRow row=Rows[i];
-				string cellValue=row.Cells[column.Index].Value.ToString().ToLower();
+				string cellValue=Convert.ToString(row.Cells[column.Index].Value).ToLower();
 
 				// Prefix match ignoring case: the filter "ab" keeps "Abc" and "ABx" but hides
 				// "xab".
@@ -123,8 +123,8 @@ namespace ZalmeDor.DataBinding
 		public bool CloseOnPopup()
 		{
 				BindingSource binding = DataSource as BindingSource;
-				// Closes and selects only when the first visible row is past row 0.
-				if (rowIndex> 0) 
+				// Closes and selects only when the last filter left a row visible.
+				if (rowIndex>= 0) 
 				{
 					object obj = binding.Current;
 					binding.CurrencyManager.Position = rowIndex;
