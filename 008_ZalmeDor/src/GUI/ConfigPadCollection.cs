@@ -77,8 +77,8 @@ namespace ZalmeDor.GUI
 
     /// <summary>
     /// Cuts path.Length characters off each stored path and keeps the first remaining segment. For
-    /// "A", "A\B\C\" gives "B" and "A\" gives an empty string. A stored path shorter than the
-    /// prefix throws.
+    /// "A", "A\B\C\" gives "B" and "A\" gives an empty string. Stored paths not under the
+    /// prefix are skipped.
     /// </summary>
     public List<string> FindAllSubPaths(string path)
     {
@@ -93,6 +93,10 @@ namespace ZalmeDor.GUI
       foreach (ConfigItem item in m_ConfigPads)
       {
         itemPath = item.Path;
+        if (!itemPath.StartsWith(path))
+        {
+          continue;
+        }
         // Delete the prefix of the path
         itemPath = itemPath.Substring(path.Length);
         index = itemPath.IndexOf("\\");
