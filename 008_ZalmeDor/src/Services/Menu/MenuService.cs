@@ -218,7 +218,8 @@ namespace ZalmeDor.Services.Menu {
                     foreach (IMenuCommand subMenuCommand in submenues) {
                         // Submenu commands get no owner and share the parent's path.
                         ToolStripMenuItem subMenuItem = CreateMenuItem(subMenuCommand, null, path);
-                        mi.DropDownItems.Add(subMenuItem);
+                        if (subMenuItem != null)
+                            mi.DropDownItems.Add(subMenuItem);
                     }
                 }
             }
