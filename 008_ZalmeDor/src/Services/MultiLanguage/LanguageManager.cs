@@ -104,9 +104,16 @@ namespace ZalmeDor.Services.MultiLanguage
             doc.XmlResolver = null;
             doc.Load(strFile);
 
-            // GetElementById only finds elements whose ID attribute is declared of type ID in a
-            // DTD; without one this returns null and a duplicate "string" element is appended.
-            XmlElement etemp = doc.GetElementById(stringID);
+            // Finds an existing "string" element by its ID attribute so its value is updated in place.
+            XmlElement etemp = null;
+            foreach (XmlElement s in doc.GetElementsByTagName("string"))
+            {
+                if (s.GetAttribute("ID") == stringID)
+                {
+                    etemp = s;
+                    break;
+                }
+            }
             if (etemp != null)
             {
                 etemp.InnerText = stringValue;
