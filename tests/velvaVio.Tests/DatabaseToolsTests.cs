@@ -134,7 +134,7 @@ namespace velvaVio.Tests
                     Assert.Contains(columns.ToArray(), c => ((CColumn)c).COLUMN_NAME == column);
                     Assert.Equal(schema.DATABASE_VERZION, SQLQuery.GetDatabaseVersion(db));
                 }
-                Assert.True(File.Exists(Path.Combine(SqlDataDir(), name + "_BACKUP.bak")));
+                Assert.True(File.Exists(Path.Combine(SqlDataDir(), "C:", "BACK_DB", name + "_BACKUP.bak")));
             }
         }
     

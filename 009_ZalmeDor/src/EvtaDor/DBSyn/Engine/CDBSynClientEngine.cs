@@ -532,13 +532,13 @@ namespace EvtaDor.DBSyn.Engine
             try
             {
                 string tempDBName = DatabaseName + "_DEVICE";
-                string BacFileName = DatabaseName + "_BACKUP.bak";
+                string BacFileName = Path.Combine(FilePath, DatabaseName + "_BACKUP.bak");
 
                 #region CreateDeviceQuery
 
                 // The dump device is created in master only if no device with that name exists
                 // yet. Its name is the database name plus "_DEVICE", and its file is the database
-                // name plus "_BACKUP.bak".
+                // name plus "_BACKUP.bak" in the given folder.
                 string query1 = "USE master " +
                                 "if NOT EXISTS (SELECT name FROM master..sysdevices WHERE name=@DeviceName) " +
                                 "EXEC sp_addumpdevice 'disk', @DeviceName, @FileName ";
@@ -1313,6 +1313,16 @@ namespace EvtaDor.DBSyn.Engine
                     }
 
                     newixs.Remove(newIX);
+                }
+
+                // Indexes that exist only in the database are dropped.
+                if ((synIXs != null) && (synIXs.Count > 0))
+                {
+                    foreach (CIX ix in synIXs)
+                    {
+                        string dropix = "ALTER TABLE [" + tbl.TABLE_NAME + "] DROP CONSTRAINT [" + ix.IX_NAME + "]";
+                        dropIX.Add(dropix);
+                    }
                 }
 
 
