@@ -89,6 +89,8 @@ namespace ZalmeDor.Database
           valueStr = value.ToString();
           // fix up double quotes
           valueStr = valueStr.Replace("\"", "\"\"");
+          if (valueStr.IndexOfAny(new char[] { '"', '\t', '\n', '\r' }) >= 0)
+            valueStr = "\"" + valueStr + "\"";
 
           exportWriter.Write(valueStr); 
 		  
@@ -150,6 +152,8 @@ namespace ZalmeDor.Database
         s.SqlRowsCopied += new SqlRowsCopiedEventHandler(OnSqlRowsCopied);
           
         MapColumns(s,reader.GetSchemaTable(), tableName, sqlConnection); 
+        reader.Close();
+        connection.Close();
 		 	
 
 		foreach (SqlBulkCopyColumnMapping mapping in s.ColumnMappings)
@@ -311,10 +315,10 @@ namespace ZalmeDor.Database
         string columnName=null, type=null, width=null, str=null; 
         for (int i = 0; i< dtSchemaTable.Rows.Count; i++)
         {
-          columnName = dtSchemaTable.Rows[i]["ColumnName"].ToString();
-          type  = dtSchemaTable.Rows[i]["DataTypeName"].ToString();
+          columnName = "\"" + dtSchemaTable.Rows[i]["ColumnName"].ToString() + "\"";
+          type  = JetTypeName((Type)dtSchemaTable.Rows[i]["DataType"]);
           width = dtSchemaTable.Rows[i]["ColumnSize"].ToString();
-          // A column "id" of type int with size 4 at index 0 gives "Col0=id int Width 4".
+          // A column "id" of type int with size 4 at index 0 gives "Col0="id" Long Width 4".
           str = string.Format("Col{0}={1} {2} Width {3}", i, columnName, type, width);
           wrt.WriteLine(str); 
         }
@@ -328,10 +332,26 @@ namespace ZalmeDor.Database
       }
     }
 
+    private static string JetTypeName(Type t)
+    {
+      if (t == typeof(bool)) return "Bit";
+      if (t == typeof(byte)) return "Byte";
+      if (t == typeof(short)) return "Short";
+      if (t == typeof(int)) return "Long";
+      if (t == typeof(float)) return "Single";
+      if (t == typeof(double)) return "Double";
+      if (t == typeof(DateTime)) return "DateTime";
+      return "Memo";
+    }
+
     private static void OnSqlRowsCopied(object sender, SqlRowsCopiedEventArgs e)
     {
       if (ExportCallback != null)
-        ExportCallback.OnRowsCopied(new TableRowsCopied((int)e.RowsCopied, RowsCount)); 
+      {
+        TableRowsCopied rowsCopied = new TableRowsCopied((int)e.RowsCopied, RowsCount);
+        ExportCallback.OnRowsCopied(rowsCopied);
+        e.Abort = rowsCopied.Abort;
+      }
     }
 
     private static ITableExportImportCallback ExportCallback = null;
