@@ -42,7 +42,7 @@ namespace ZalmeDor.Database.Connection
             if (m_XML == null)
                 m_XML = new CXML();
             // Only "WIN" or "SQL" moves the radio buttons; any other stored value leaves the
-            // designer defaults in place.
+            // designer default button checked, and the panel follows it.
             SetAuthentication();
             txtUser.Text = m_XML.UserID;
             txtPass.Text = m_XML.Password;
@@ -50,7 +50,7 @@ namespace ZalmeDor.Database.Connection
 
         private void FindSQLServers_Load(object sender, EventArgs e)
         {
-            // On a null list the saved server name is not shown; the box gets "(local)" instead.
+            // On a null list the saved server name is shown directly, or "(local)" when none is saved.
             string[] arServers = SqlLocator.GetServers();
             if (arServers != null)
             {
@@ -63,7 +63,7 @@ namespace ZalmeDor.Database.Connection
                 SetAuthentication();
             }
             else
-                cmbBoxFindSQLserver.Text = "(local)";
+                cmbBoxFindSQLserver.Text = string.IsNullOrEmpty(m_XML.Server) ? "(local)" : m_XML.Server;
         }
 
         private void cmbBoxFindSQLserver_SelectedIndexChanged(object sender, EventArgs e)
@@ -98,6 +98,9 @@ namespace ZalmeDor.Database.Connection
                 case "SQL":
                     this.radioButtonSQL.Checked = true;
                     pnlUser.Enabled = true;
+                    break;
+                default:
+                    pnlUser.Enabled = radioButtonSQL.Checked;
                     break;
             }
         }
