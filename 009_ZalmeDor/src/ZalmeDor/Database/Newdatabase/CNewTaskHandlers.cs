@@ -13,7 +13,7 @@ namespace ZalmeDor.Database.Newdatabase
         private CTaskHandlers m_TaskHandlers;
 		private NewdatabaseWizard m_Owner;
         /// <summary>
-        /// Starts true and only a non-empty error message clears it; nothing sets it back.
+        /// Starts true and only a non-empty error message clears it; a reset request sets it back.
         /// </summary>
         private bool m_IsSucess = true;
 
@@ -74,7 +74,7 @@ namespace ZalmeDor.Database.Newdatabase
         /// </summary>
         protected virtual void ResetTasks(int taskID)
         {
-           
+            m_IsSucess = true;
         }
 
         /// <summary>

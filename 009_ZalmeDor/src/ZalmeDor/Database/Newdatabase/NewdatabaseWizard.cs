@@ -55,6 +55,7 @@ namespace ZalmeDor.Database.Newdatabase
                 createDBEng.DatabaseName = daldaLin.m_CXML.Database + daldaLin.m_CXML.WorkYear;
                 createDBEng.SqlServer = daldaLin.m_CXML.Server;
 
+                m_Handlers.TaskHandlers.ResetTasks(0);
                 string versiaBaza = createDBEng.StartNewDatabase(m_Handlers.TaskHandlers);
 
                 // StartNewDatabase swallows errors, so success is read from the handler flag.

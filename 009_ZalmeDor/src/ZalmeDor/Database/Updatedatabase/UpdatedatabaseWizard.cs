@@ -48,6 +48,7 @@ namespace ZalmeDor.Database.Updatedatabase
                 m_createDatabase.DatabaseVersion = daldaLin.m_CXML.DatabaseVersion;
                 // Progress and messages come back through m_Handlers while this call runs;
                 // IsSucess is read only after it returns.
+                m_Handlers.TaskHandlers.ResetTasks(0);
                 m_createDatabase.StartSynDatabase(m_Handlers.TaskHandlers);
                 isSucess = m_Handlers.IsSucess;
                 if(isSucess )
@@ -141,8 +142,8 @@ namespace ZalmeDor.Database.Updatedatabase
         EvtaDor.DBSyn.Engine.CTaskHandlers m_TaskHandlers;
         UpdatedatabaseWizard m_Owner;
         /// <summary>
-        /// Starts true and only SetErrMsg sets it to false; it is never reset, so one instance
-        /// records failure across every run.
+        /// Starts true and only SetErrMsg sets it to false; a reset request at the start of each
+        /// run sets it back.
         /// </summary>
         bool m_IsSucess=true;
         
@@ -201,7 +202,7 @@ namespace ZalmeDor.Database.Updatedatabase
 
         protected virtual void ResetTasks(int taskID)
         {
-           
+            m_IsSucess = true;
         }
 
         /// <summary>
