@@ -52,7 +52,9 @@ namespace ZalmeDor.Database
 		{
 			if( ExportCallback != null )
 			{
-				ExportCallback.OnRowsCopied(new TableRowsCopied((int)e.RowsCopied,RowsCount));
+				TableRowsCopied rowsCopied = new TableRowsCopied((int)e.RowsCopied,RowsCount);
+				ExportCallback.OnRowsCopied(rowsCopied);
+				e.Abort = rowsCopied.Abort;
 			}
 		}
 
