@@ -293,6 +293,7 @@ namespace daldaLin.Backup
 					TableExportImport.ClearTableData(tblName, m_SQLConn); 					
 				}
 				// restore the tables	
+				bool importFailed = false;
 				foreach (Table tbl in DBBackupRestoreConfig.Config.RestoreTables)
 				{
 					// A failing table is reported and the loop goes on to the next one; its
@@ -306,6 +307,7 @@ namespace daldaLin.Backup
 					} 
 				    catch (Exception e)
 				    {
+				        importFailed = true;
 				        MessageBox.Show(e.ToString());
 				    }
 				}
@@ -318,10 +320,11 @@ namespace daldaLin.Backup
 
 				this.Invoke(new MethodInvoker(restoreProgress.PerformStep));
 
-				MessageBox.Show(Language.GetString("STR_RestoreSucceededMsg"), 
-								WorkspaceDialog.Title, 
-								MessageBoxButtons.OK, 
-								MessageBoxIcon.Information);
+				if (!importFailed)
+					MessageBox.Show(Language.GetString("STR_RestoreSucceededMsg"), 
+									WorkspaceDialog.Title, 
+									MessageBoxButtons.OK, 
+									MessageBoxIcon.Information);
 			} 
 			catch (Exception e)
 			{
