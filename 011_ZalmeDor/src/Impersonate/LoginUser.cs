@@ -137,7 +137,14 @@ namespace ZalmeDor.Impersonate
                 // Set the principal as if it was set from within the 
                 // Main Application Domain
 
-                AppDomain.CurrentDomain.SetThreadPrincipal(principal);
+                try
+                {
+                    AppDomain.CurrentDomain.SetThreadPrincipal(principal);
+                }
+                catch (System.Security.Policy.PolicyException)
+                {
+                    // the default thread principal can be set only once per domain
+                }
 
                 Thread.CurrentPrincipal = (System.Security.Principal.IPrincipal)principal;
 
@@ -364,7 +371,15 @@ namespace ZalmeDor.Impersonate
         public static bool ValidateUser(string userName, string password)
         {
             IntPtr userToken = IntPtr.Zero;
-            bool Logon = LogonUser(userName, password, out userToken);
+            bool Logon;
+            try
+            {
+                Logon = LogonUser(userName, password, out userToken);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
 
             if (Logon)
             {
@@ -377,7 +392,15 @@ namespace ZalmeDor.Impersonate
         public static bool ValidateUser(string userName, string password, string roleName)
         {
             IntPtr userToken = IntPtr.Zero;
-            bool Logon = LogonUser(userName, password, out userToken);
+            bool Logon;
+            try
+            {
+                Logon = LogonUser(userName, password, out userToken);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
             if (Logon)
             {
                 var wi = new WindowsIdentity(userToken);
