@@ -239,7 +239,9 @@ namespace ZalmeDor.WinUsersGroups
                 WinUser user = new WinUser();
                 user.UserName = userOfGroup.Properties[NameSchemaName].Value.ToString();
                 user.Description = userOfGroup.Properties[DescriptionSchemaName].Value.ToString();
-                user.FullName = userOfGroup.Properties[FullNameSchemaName].Value.ToString();
+                user.FullName = userOfGroup.Properties.Contains(FullNameSchemaName)
+                    ? userOfGroup.Properties[FullNameSchemaName].Value.ToString()
+                    : string.Empty;
 
                 users.Add(user);
             }
