@@ -29,8 +29,8 @@ namespace velvaVio.Data
 				// Truncation drops the fraction; only its first decimal is kept (Pom) and spoken
 				// as "дени".
 				int s = (int) iznos;
-				double Pom = iznos - s;
-				Pom = Pom * 10;
+				double Pom = (double) (((decimal) iznos - s) * 10);
+				Pom = Math.Floor(Pom);
 				string[] Suma1 = new string[4];
 				string Proba = System.Convert.ToString(s);
 				int DolzinaNaBroj = Proba.Length;
