@@ -186,11 +186,12 @@ namespace ZalmeDor.Workspace.Pad {
 		/// <param name="padControl"></param>
 		public void AddPadControl(PadControl padControl) {
 			newPanel.Controls.Add(padControl);
-			padControl.Dock = DockStyle.Top;
+			padControl.Dock = DockStyle.None;
 			padControl.BackColor = Color.Transparent;
 			padControl.Expand();
 			// Index 0 is laid out last, so the new pad goes below the existing ones.
 			padControl.BringToFront();
+			RepositionControls();
 		}
 
 		/// <summary>
