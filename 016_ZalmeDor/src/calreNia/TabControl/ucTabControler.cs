@@ -56,7 +56,7 @@ namespace calreNia.TabControl
         {
             m_TabControl = tabControl;
 
-            // Example: a tab control 400 wide and this control 45 wide give X = 355, with Y equal
+            // Example: a tab control at Left 0, 400 wide, and this control 45 wide give X = 355, with Y equal
             // to the tab control's Top.
             m_TabControl.ParentChanged += new System.EventHandler(m_TabControl_ParentChanged);
             m_TabControl.Resize  += new System.EventHandler(m_TabControl_Resize);
@@ -73,7 +73,7 @@ namespace calreNia.TabControl
         {
             if (m_TabControl.Parent != null)
             {
-                Point pt = new Point(m_TabControl.Width - Width, m_TabControl.Top);
+                Point pt = new Point(m_TabControl.Right - Width, m_TabControl.Top);
                 Location = pt;
                 BringToFront();
             }
@@ -83,7 +83,7 @@ namespace calreNia.TabControl
         {
             if (m_TabControl.Parent != null)
             {
-                Point pt = new Point(m_TabControl.Width - Width, m_TabControl.Top);
+                Point pt = new Point(m_TabControl.Right - Width, m_TabControl.Top);
                 Location = pt;
                 BringToFront();
             }
@@ -93,7 +93,7 @@ namespace calreNia.TabControl
         {
             if (m_TabControl.Parent != null)
             {
-                Point pt = new Point(m_TabControl.Width - Width, m_TabControl.Top);
+                Point pt = new Point(m_TabControl.Right - Width, m_TabControl.Top);
                 Location = pt;
                 Visible = m_TabControl.Visible;
                 // Added as a sibling in the tab control's new parent so it overlays the tab strip.
