@@ -3,8 +3,8 @@ using System.Collections;
 namespace EvtaDor.DBSyn.Data
 {
 	/// <summary>
-	/// Foreign key as read by GetTableFK; one CFK is made per returned row, so a multi-column key
-	/// appears as several objects sharing FK_NAME.
+	/// Foreign key as read by GetTableFK; rows of the same key are gathered into one CFK, so a
+	/// multi-column key appears as one object with all its columns.
 	/// </summary>
 	public class CFK
 	{

@@ -3,8 +3,8 @@ using System.Collections;
 namespace EvtaDor.DBSyn.Data
 {
 	/// <summary>
-	/// One row from the unique-constraint query in GetTableIX; the query yields one CIX per column,
-	/// so Column_Names usually holds a single name.
+	/// A unique constraint as read by GetTableIX; rows of the same constraint are gathered into one
+	/// CIX, so Column_Names holds all its columns.
 	/// </summary>
 	public class CIX
 	{

@@ -423,11 +423,22 @@ namespace EvtaDor.DBSyn.Engine
 					res = new System.Collections.ArrayList();
 					while(r.Read())
 					{
-						CFK fk = new CFK();
-						fk.FK_NAME = r.GetString(0);
-						fk.TABLE_NAME = r.GetString(1) ;
+						CFK fk = null;
+						foreach(CFK f in res)
+						{
+							if(f.FK_NAME == r.GetString(0))
+							{
+								fk = f;
+							}
+						}
+						if(fk == null)
+						{
+							fk = new CFK();
+							fk.FK_NAME = r.GetString(0);
+							fk.TABLE_NAME = r.GetString(1) ;
+							res.Add(fk);
+						}
 						fk.Column_Names.Add(r.GetString(2));
-						res.Add(fk);
 					}
 				}
 			}
@@ -481,11 +492,22 @@ namespace EvtaDor.DBSyn.Engine
 					res = new System.Collections.ArrayList();
 					while(r.Read())
 					{
-						CIX ix = new CIX();
-						ix.IX_NAME = r.GetString(0);
-						ix.TABLE_NAME = r.GetString(1) ;
+						CIX ix = null;
+						foreach(CIX x in res)
+						{
+							if(x.IX_NAME == r.GetString(0))
+							{
+								ix = x;
+							}
+						}
+						if(ix == null)
+						{
+							ix = new CIX();
+							ix.IX_NAME = r.GetString(0);
+							ix.TABLE_NAME = r.GetString(1) ;
+							res.Add(ix);
+						}
 						ix.Column_Names.Add(r.GetString(2));
-						res.Add(ix);
 					}
 				}
 			}
