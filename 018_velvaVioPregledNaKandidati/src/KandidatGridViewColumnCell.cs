@@ -50,7 +50,7 @@ namespace velvaVio.PregledNaKandidati
         // declared type, and not the type of the bound column.
         if (base.ValueType != typeof(object))
         {
-          return GetSubType(base.ValueType, this.DataPropertyName);
+          return GetSubType(typeof(velvaVio.Data.CKandidat), this.DataPropertyName);
         }
         return base.ValueType;
       }
@@ -68,9 +68,10 @@ namespace velvaVio.PregledNaKandidati
     {
       // The row's candidate is read straight from the bound list, so the path is resolved against
       // it rather than against the value the grid passes in.
-      if (!(string.IsNullOrEmpty(this.DataPropertyName)) && this.Kandidat != null)
+      velvaVio.Data.CKandidat kandidat = this.GetKandidat(rowIndex);
+      if (!(string.IsNullOrEmpty(this.DataPropertyName)) && kandidat != null)
       {
-        object obj = this.GetSubValue(this.Kandidat, this.DataPropertyName);
+        object obj = this.GetSubValue(kandidat, this.DataPropertyName);
         return base.GetFormattedValue(obj, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
       }
       return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
@@ -85,6 +86,15 @@ namespace velvaVio.PregledNaKandidati
         // null reference here.
         return kGvc.DataPropertyName;
       }
+    }
+
+    private velvaVio.Data.CKandidat GetKandidat(int rowIndex)
+    {
+      if (rowIndex < 0 || this.KandidatBindingSource == null || rowIndex >= this.KandidatBindingSource.List.Count)
+      {
+        return null;
+      }
+      return this.KandidatBindingSource.List[rowIndex] as velvaVio.Data.CKandidat;
     }
 
     protected object DataPropertyValue
