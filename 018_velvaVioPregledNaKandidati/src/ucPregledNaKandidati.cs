@@ -322,8 +322,11 @@ namespace velvaVio.PregledNaKandidati
         {
 
             KandidatBindingSource NewKandidatBindingSource = null;
-            int OD = int.Parse(btxtOD.Text);
-            int DO = int.Parse(btxtDO.Text);
+            // An empty box stands for the start or the end of the result.
+            int OD;
+            if (!int.TryParse(btxtOD.Text, out OD)) OD = 1;
+            int DO;
+            if (!int.TryParse(btxtDO.Text, out DO)) DO = m_KandidatBindingSource.Count;
 
 
             // A sub-list is built only when the range is narrower than the full result. With 50
@@ -333,8 +336,8 @@ namespace velvaVio.PregledNaKandidati
             {
 
                 NewKandidatBindingSource = new KandidatBindingSource();
-                // OD is 1-based and inclusive, so the loop starts at OD-1 and stops before DO.
-                for (int i = OD - 1; i < DO; i++)
+                // OD is 1-based and inclusive, so the loop starts at OD-1 (never below 0) and stops before DO.
+                for (int i = Math.Max(OD - 1, 0); i < DO; i++)
                 {
                     NewKandidatBindingSource.Add(m_KandidatBindingSource[i]);
                 }
@@ -627,11 +630,11 @@ namespace velvaVio.PregledNaKandidati
 
         private void btxtOD_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only the characters 0 to 9 are let through. This handler is shared by OD, DO and the
-            // line-index box.
+            // Only the characters 0 to 9 and control keys such as Backspace are let through. This
+            // handler is shared by OD, DO and the line-index box.
             string availableChars = "0123456789";
             string pressedChar = e.KeyChar.ToString();
-            if (availableChars.IndexOf(pressedChar) < 0)
+            if (availableChars.IndexOf(pressedChar) < 0 && !char.IsControl(e.KeyChar))
             {
                 e.Handled = true;
             }
@@ -640,9 +643,9 @@ namespace velvaVio.PregledNaKandidati
         private void btxtOD_Validated(object sender, EventArgs e)
         {
             // Clamps OD or DO to the row count. With 37 rows, typing 50 becomes 37. The value is
-            // parsed with int.Parse, so the text must hold digits.
-            int item = int.Parse((sender as TextBox).Text);
-            if (item > m_KandidatBindingSource.Count)
+            // parsed with int.TryParse, so text that is not a number, such as an empty box, is left as it is.
+            int item;
+            if (int.TryParse((sender as TextBox).Text, out item) && item > m_KandidatBindingSource.Count)
             {
                 (sender as TextBox).Text = m_KandidatBindingSource.Count.ToString();
             }
@@ -697,14 +700,17 @@ namespace velvaVio.PregledNaKandidati
             KandidatiFilter currentFilter = new velvaVio.Data.KandidatiFilter(m_KandidatSearch, m_VkluciKandidati, m_IskluciKandidati);
             currentFilter.OrderBy = m_PropertyNameForOrder;
 
-            int OD = int.Parse(btxtOD.Text);
-            int DO = int.Parse(btxtDO.Text);
-            currentFilter.OdIndex = OD;
-            currentFilter.DoIndex = DO;
+            int OD;
+            if (int.TryParse(btxtOD.Text, out OD)) currentFilter.OdIndex = OD;
+            int DO;
+            if (int.TryParse(btxtDO.Text, out DO)) currentFilter.DoIndex = DO;
 
             currentFilter.Linija = bchkLinija.Checked;
-            int linijaIndex = int.Parse(btxtLinijaIndex.Text);
-            currentFilter.LinijaIndex = linijaIndex;
+            int linijaIndex;
+            if (int.TryParse(btxtLinijaIndex.Text, out linijaIndex))
+            {
+                currentFilter.LinijaIndex = linijaIndex;
+            }
 
             currentFilter.Title = btxtBoxHeader.Text;
             currentFilter.Footer1 = btxtFooter1.Text;

@@ -326,6 +326,8 @@ namespace velvaVio.Tests
             Assert.Equal(1, title[0]);
             Assert.True(title[1] > plain[1], "title drawn");
             Assert.True(komisija[1] > plain[1], "committee drawn");
+            // A range from 0 starts at the first row.
+            Assert.Equal(1, m_Program.Preview(0, 1, "", "")[2]);
 
             // Printed to the PDF queue, the page carries what the preview shows.
             string printTitle = "Print" + Guid.NewGuid().ToString("N").Substring(0, 8);
