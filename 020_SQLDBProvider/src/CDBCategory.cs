@@ -204,8 +204,8 @@ namespace SQLDBProvider
 
         /// <summary>
         /// Returns null when the ID is not found. With several matches, the last row read wins.
-        /// GetString(2) throws on a NULL description, which the root row created by
-        /// CheckForMainParent has.
+        /// A NULL description, which the root row created by CheckForMainParent has, is read as
+        /// an empty string.
         /// </summary>
         public CCategory GetCategory(Guid ID)
         {
@@ -214,14 +214,20 @@ namespace SQLDBProvider
             SqlCommand sqlCommand = new SqlCommand(sqlQuery, InerrConnection);
             sqlCommand.Parameters.Add("@ID", SqlDbType.UniqueIdentifier).Value = ID;
             SqlDataReader sqlReader = sqlCommand.ExecuteReader();
-            while (sqlReader.Read())
+            try
             {
-                tempCategory = new CCategory();
-                tempCategory.ID = sqlReader.GetGuid(0);
-                tempCategory.Name = sqlReader.GetString(1);
-                tempCategory.Description = sqlReader.GetString(2);
+                while (sqlReader.Read())
+                {
+                    tempCategory = new CCategory();
+                    tempCategory.ID = sqlReader.GetGuid(0);
+                    tempCategory.Name = sqlReader.GetString(1);
+                    tempCategory.Description = sqlReader.IsDBNull(2) ? string.Empty : sqlReader.GetString(2);
+                }
             }
-            sqlReader.Close();
+            finally
+            {
+                sqlReader.Close();
+            }
             return tempCategory;
         }
 
