@@ -131,8 +131,11 @@ namespace SQLDBProvider
        /// </summary>
        public bool SaveConfig(IConfigObject configObject)
        {
-           string DbQuery = "SELECT * FROM tblKonfiguracija WHERE ImeID = @ImeID";
-           SqlCommand command = new SqlCommand(DbQuery, Connection);
+           SqlTransaction transaction = Connection.BeginTransaction(System.Data.IsolationLevel.Serializable);
+           try
+           {
+           string DbQuery = "SELECT * FROM tblKonfiguracija WITH (UPDLOCK, HOLDLOCK) WHERE ImeID = @ImeID";
+           SqlCommand command = new SqlCommand(DbQuery, Connection, transaction);
            // ImeID and Vrednost are trimmed before use, so a null on either throws before any
            // write happens.
            command.Parameters.Add("@ImeID", SqlDbType.NVarChar).Value = configObject.ImeID.Trim();
@@ -144,13 +147,13 @@ namespace SQLDBProvider
                // that command fails while the reader is still open.
                rd.Close();
                string sSql ="UPDATE tblKonfiguracija SET Vrednost=@Vrednost WHERE ImeID = @ImeID ";
-               SqlCommand cmdUpdate = new SqlCommand(sSql, Connection);
+               SqlCommand cmdUpdate = new SqlCommand(sSql, Connection, transaction);
 
                cmdUpdate.Parameters.Add("@ImeID", SqlDbType.NVarChar).Value = configObject.ImeID.Trim();
                cmdUpdate.Parameters.Add("@Vrednost", SqlDbType.NVarChar).Value = configObject.Vrednost.Trim();
                
                
-               // The write happens here, outside the transaction opened below.
+               // The write happens here, inside the transaction opened above.
                cmdUpdate.ExecuteNonQuery();
                cmd = cmdUpdate;
            }
@@ -158,18 +161,15 @@ namespace SQLDBProvider
            {
                rd.Close();
                string sSql ="INSERT INTO tblKonfiguracija ( ImeID, Vrednost ) VALUES ( @ImeID, @Vrednost ) ";
-               SqlCommand cmdInsert = new SqlCommand(sSql, Connection);
+               SqlCommand cmdInsert = new SqlCommand(sSql, Connection, transaction);
                cmdInsert.Parameters.Add("@ImeID", SqlDbType.NVarChar).Value = configObject.ImeID.Trim();
                cmdInsert.Parameters.Add("@Vrednost", SqlDbType.NVarChar).Value = configObject.Vrednost.Trim();
                cmdInsert.ExecuteNonQuery();
                cmd = cmdInsert;
            }
 
-           // The transaction starts only after the write, so the commit that follows covers no
-           // statements.
-           SqlTransaction transaction = Connection.BeginTransaction(System.Data.IsolationLevel.Serializable);
-           try
-           {
+               // The transaction starts before the check, so the commit that follows covers the
+               // check and the write.
                cmd.Transaction = transaction;
                transaction.Commit();
 
