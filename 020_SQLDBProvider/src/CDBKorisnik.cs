@@ -25,7 +25,7 @@ namespace SQLDBProvider
         #region IDBKorisnik Members
 
         /// <summary>
-        /// Upserts the institution record: it probes for an existing row by KorisnikID and then
+        /// Upserts the institution record: it probes for any existing row and then
         /// reuses the same command for either an UPDATE or an INSERT.
         /// </summary>
         public void Save(CKorisnik Korisnik)
@@ -34,9 +34,8 @@ namespace SQLDBProvider
             {
                 SqlCommand cmdSelect = new SqlCommand();
                 cmdSelect.Connection = Connection;
-                cmdSelect.CommandText = "SELECT Korisnik FROM tblKorisnik WHERE Korisnik = @Korisnik";
-                // A null KorisnikID is sent as an empty string, so the probe matches a row keyed
-                // by empty string rather than failing.
+                cmdSelect.CommandText = "SELECT TOP 1 Korisnik FROM tblKorisnik";
+                // A null KorisnikID is sent as an empty string rather than failing.
                 cmdSelect.Parameters.Add("@Korisnik", SqlDbType.NVarChar).Value = Korisnik.KorisnikID ?? string.Empty;
 
                 SqlDataReader reader = cmdSelect.ExecuteReader();
