@@ -32,10 +32,11 @@ namespace SQLDBProvider
         /// </summary>
         public void Save(CLice Lice)
         {
+            SqlTransaction tran = null;
             try
             {
 
-                SqlTransaction tran = Connection.BeginTransaction();
+                tran = Connection.BeginTransaction();
 
                 SqlCommand cmdSelect = new SqlCommand();
                 cmdSelect.Connection = Connection;
@@ -108,8 +109,8 @@ namespace SQLDBProvider
                     
                 }
 
-                // Only the commit is guarded here. If a command fails earlier, the exception
-                // leaves the method without a rollback inside this method.
+                // Only the commit is guarded here. If a command fails earlier, the outer handler
+                // rolls the transaction back.
                 try
                 {
                     tran.Commit();
@@ -124,6 +125,18 @@ namespace SQLDBProvider
             }
             catch (Exception err)
             {
+                if (tran != null)
+                {
+                    try
+                    {
+                        if (tran.Connection != null)
+                            tran.Rollback();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    tran.Dispose();
+                }
                 throw err;
             }
         }
@@ -177,6 +190,11 @@ namespace SQLDBProvider
                     catch (Exception err)
                     {
                         throw err;
+                    }
+                    finally
+                    {
+                        if (!reader.IsClosed)
+                            reader.Close();
                     }
 
                     if (!reader.IsClosed)
@@ -243,6 +261,11 @@ namespace SQLDBProvider
                     catch (Exception err)
                     {
                         throw err;
+                    }
+                    finally
+                    {
+                        if (!reader.IsClosed)
+                            reader.Close();
                     }
 
                     if (!reader.IsClosed)
