@@ -42,7 +42,7 @@ namespace SQLDBProvider
             int DokID = 0;
             int OldDokID = 0;
 
-            string DBComand = "SELECT ArhivskiBroj FROM tblArhiva WITH ( SERIALIZABLE ) ";
+            string DBComand = "SELECT ArhivskiBroj FROM tblArhiva WITH ( UPDLOCK, SERIALIZABLE ) ";
             SqlCommand cmdSelect = new SqlCommand(DBComand, Connection);
 
             string sqlComand = "UPDATE tblArhiva SET ArhivskiBroj=@ArhivskiBroj WHERE ArhivskiBroj=@OldArhivskiBroj ";
@@ -98,7 +98,7 @@ namespace SQLDBProvider
             
             string cmdSelect = "SELECT RedenBroj " +
                 " FROM tblTipNaDokument " +
-                " WITH ( SERIALIZABLE ) WHERE Numeracija= @Numeracija ";
+                " WITH ( UPDLOCK, SERIALIZABLE ) WHERE Numeracija= @Numeracija ";
             SqlCommand readerCmd = new SqlCommand(cmdSelect, Connection);
             readerCmd.Parameters.Add("@Numeracija", SqlDbType.NVarChar).Value = redenBroj;
 
@@ -157,7 +157,7 @@ namespace SQLDBProvider
 
             // The column name is concatenated into the SQL, so it must be a real column of
             // tblArhiva. Only fixed names are passed from this class.
-            string sqlCommand1 = "SELECT " + arhivskaKolona + " FROM tblArhiva WITH ( SERIALIZABLE ) ";
+            string sqlCommand1 = "SELECT " + arhivskaKolona + " FROM tblArhiva WITH ( UPDLOCK, SERIALIZABLE ) ";
             SqlCommand cmdSelect = new SqlCommand(sqlCommand1, Connection);
 
             // The WHERE on the old value makes the update affect only the row that was just read.
