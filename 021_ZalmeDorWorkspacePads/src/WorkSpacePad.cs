@@ -151,7 +151,7 @@ namespace ZalmeDor.Workspace.Pads {
             ImageID = "BMP_Exit_Button";
             Index = 4;
             Text = oXMultiLang.Language.GetString("STR_Exit");
-            Path = "velvaVio\\File\\Close\\";
+            Path = "velvaVio\\File\\Exit\\";
         }
         /// <summary>
         /// Exits the whole workspace, with no check on the active window.
