@@ -1,5 +1,5 @@
 // Stand-in for Microsoft Excel (the COM host program that BaseExcelApp automates; there is no COM
-// and no Excel on Linux/Mono). Only the members that part 001 calls; the workbook work is done by
+// and no Excel on Linux/Mono). Only the members that velvaVio.ExportToExcel calls; the workbook work is done by
 // NPOI on .xls files, so the template is really opened, written and saved.
 using System;
 using System.Globalization;

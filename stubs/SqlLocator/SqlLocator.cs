@@ -1,4 +1,4 @@
-// STAND-IN for the outside server-browse helper "SqlLocator" that 009 FindSQLServers calls
+// STAND-IN for the outside server-browse helper "SqlLocator" that FindSQLServers calls
 // (SqlLocator.GetServers()). The original helper is not available; this small replacement asks the
 // SQL Server Browser service on this machine (SSRP over UDP, loopback only) which instances answer.
 // The UDP port is the appSettings key "SqlBrowserPort" of the program's config file (default 1434).

@@ -14,7 +14,7 @@ using ZalmeDor.GUI;
 namespace velvaVio.Tests
 {
     /// <summary>
-    /// Database → Backup and Restore of add-in 010 on the fixture's database: the dialogs' workers with
+    /// Database → Backup and Restore of add-in daldaLin.Backup on the fixture's database: the dialogs' workers with
     /// TableExportImport and ZipUtil, as the menu commands start them.
     /// </summary>
     [Collection("Database")]

@@ -9,8 +9,8 @@ using ZalmeDor.Security;
 namespace velvaVio.Tests
 {
     /// <summary>
-    /// The data layer as the program joins it: add-in 020's providers on a database made from the
-    /// schema file, the operator's login, the security service of add-in 015, the score calculation.
+    /// The data layer as the program joins it: SQLDBProvider's providers on a database made from the
+    /// schema file, the operator's login, the security service of velvaVio.Services, the score calculation.
     /// </summary>
     [Collection("Database")]
     public class DataTests

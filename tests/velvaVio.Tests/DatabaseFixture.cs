@@ -15,7 +15,7 @@ namespace velvaVio.Tests
     /// A fresh work database created from the shipped schema file on the SQL Server stand-in, a
     /// Database.xml naming it where the providers read it (Application.StartupPath, the test host's
     /// folder under the test runner), and a program domain started as Program.Main does up to the
-    /// providers: add-ins built (020 attaches its manager, 015 its security service), then
+    /// providers: add-ins built (SQLDBProvider attaches its manager, velvaVio.Services its security service), then
     /// InitializeProvider. Tests run their code there through Create&lt;T&gt;().
     /// </summary>
     public sealed class DatabaseFixture : IDisposable

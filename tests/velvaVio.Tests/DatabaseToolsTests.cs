@@ -12,7 +12,7 @@ using Xunit;
 namespace velvaVio.Tests
 {
     /// <summary>
-    /// The database tools (009/017) against the SQL Server stand-in: new database and update from the
+    /// The database tools (ZalmeDor.Database, EvtaDor.DBSyn) against the SQL Server stand-in: new database and update from the
     /// shipped schema file, and the start-up check of the program. In the Database collection so that
     /// no other test makes or destroys windows while xdotool walks them (a BadWindow there ends xdotool
     /// in a way Mono's Process sometimes never sees, and the start-up check hangs).

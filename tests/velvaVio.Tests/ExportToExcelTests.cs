@@ -14,7 +14,7 @@ using ZalmeDor.GUI;
 namespace velvaVio.Tests
 {
     /// <summary>
-    /// Export to Excel (001) as the program joins it: the add-in's "ExportToExcel" command on the
+    /// Export to Excel (velvaVio.ExportToExcel) as the program joins it: the add-in's "ExportToExcel" command on the
     /// fixture's database, its dialog given a file name and OK, the workbook read back with NPOI.
     /// </summary>
     [Collection("Database")]

@@ -14,7 +14,7 @@ using ZalmeDor.GUI;
 namespace velvaVio.Tests
 {
     /// <summary>
-    /// The maintenance screens (003, 004, 005, 019, 013) on the fixture's database: each screen's own
+    /// The maintenance screens (velvaVio.KategorijaNaKandidat, Konfiguracija, LicaZaRabota, SecurityEditor, oXVod.Dialogs) on the fixture's database: each screen's own
     /// navigator, binding source, rules and save code, with the message boxes they show answered
     /// and recorded.
     /// </summary>

@@ -15,8 +15,8 @@ using ZalmeDor.RuleEngine;
 namespace velvaVio.Tests
 {
     /// <summary>
-    /// The new-candidate screen (add-in 006) through ucKandidat's binding source, navigator and
-    /// rules, on the providers of add-in 020; the grade dialogs of 013; the Valid command of 010.
+    /// The new-candidate screen (add-in velvaVio.Kandidat) through ucKandidat's binding source, navigator and
+    /// rules, on the providers of SQLDBProvider; the grade dialogs of oXVod.Dialogs; the Valid command of daldaLin.Backup.
     /// </summary>
     [Collection("Database")]
     public class NovKandidatTests

@@ -20,7 +20,7 @@ using ZalmeDor.GUI;
 namespace velvaVio.Tests
 {
     /// <summary>
-    /// The candidate overview (add-in 018) driven through its own controls against the SQL Server
+    /// The candidate overview (add-in velvaVio.PregledNaKandidati) driven through its own controls against the SQL Server
     /// stand-in: search with a condition and its "not in" form, include/exclude by hand, a saved and
     /// loaded filter, the print preview of a row range. Needs a printer (CUPS with a PDF queue) for
     /// the page setup and preview.
