@@ -1,4 +1,4 @@
-// Stand-in for Microsoft SQL Server (issue 3): a small server that System.Data.SqlClient talks
+// Stand-in for Microsoft SQL Server: a small server that System.Data.SqlClient talks
 // TDS to over TCP on 127.0.0.1 and that runs the project's T-SQL on SQLite files.
 //
 //   dotnet run --project stubs/SqlServer -- <port> <datafolder> <user> <password> [--browser-port <udp port>] [--instance <name>]
