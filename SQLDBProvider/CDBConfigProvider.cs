@@ -140,7 +140,6 @@ namespace SQLDBProvider
            // write happens.
            command.Parameters.Add("@ImeID", SqlDbType.NVarChar).Value = configObject.ImeID.Trim();
            SqlDataReader rd = command.ExecuteReader();
-           SqlCommand cmd = new SqlCommand();
            if (rd.HasRows)
            {
                // The reader must be closed before the next command runs on the same connection, or
@@ -155,7 +154,6 @@ namespace SQLDBProvider
                
                // The write happens here, inside the transaction opened above.
                cmdUpdate.ExecuteNonQuery();
-               cmd = cmdUpdate;
            }
            else
            {
@@ -165,12 +163,10 @@ namespace SQLDBProvider
                cmdInsert.Parameters.Add("@ImeID", SqlDbType.NVarChar).Value = configObject.ImeID.Trim();
                cmdInsert.Parameters.Add("@Vrednost", SqlDbType.NVarChar).Value = configObject.Vrednost.Trim();
                cmdInsert.ExecuteNonQuery();
-               cmd = cmdInsert;
            }
 
                // The transaction starts before the check, so the commit that follows covers the
                // check and the write.
-               cmd.Transaction = transaction;
                transaction.Commit();
 
            }

@@ -196,9 +196,6 @@ namespace SQLDBProvider
                         if (!reader.IsClosed)
                             reader.Close();
                     }
-
-                    if (!reader.IsClosed)
-                        reader.Close();
                 }
                 catch (Exception err)
                 {
@@ -267,9 +264,6 @@ namespace SQLDBProvider
                         if (!reader.IsClosed)
                             reader.Close();
                     }
-
-                    if (!reader.IsClosed)
-                        reader.Close();
                 }
                 catch (Exception)
                 { 
