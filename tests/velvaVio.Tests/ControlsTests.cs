@@ -103,6 +103,30 @@ namespace velvaVio.Tests
         }
 
         [Fact]
+        public void BoundBoxReportsEachWriteOnceAndKeepsItsValueWhenItsNavigatorChanges()
+        {
+            List<BindingCompleteState> seen = new List<BindingCompleteState>();
+            m_Box.iBindingControl.BindingComplete += (s, e) => seen.Add(e.BindingCompleteState);
+            m_Box.iBindingControl.WriteValue();
+            m_Box.iBindingControl.ReadValue();
+            Assert.Equal(new[] { BindingCompleteState.Success, BindingCompleteState.Success }, seen.ToArray());
+
+            m_Box.iBindingControl.UpdateMode = DataSourceUpdateMode.OnPropertyChanged;
+            m_Box.iBindingControl.EditNavigate = new oXEditNavigateEx();
+            Assert.Equal("Alfa", m_Box.Text);
+            Assert.Equal("Alfa", m_Source.Current.Ime);
+        }
+
+        [Fact]
+        public void NewOnAPlainBindingSourceIsRefusedBeforeAnythingChanges()
+        {
+            oXEditNavigate nav = new oXEditNavigate();
+            nav.BindingSource = new BindingSource(new List<Item>(), null);
+            Assert.Throws<InvalidOperationException>(() => nav.New());
+            Assert.False(nav.IsNew);
+        }
+
+        [Fact]
         public void BrokenRuleKeepsNewRecordInEditAndKeptRuleSaves()
         {
             ItemRules rules = new ItemRules();

@@ -158,12 +158,6 @@ namespace ZalmeDor.Controls
 				&& m_Owner.DataBindings.Count > 0)
 			{
 				m_Owner.DataBindings[0].WriteValue();
-
-				if(BindingComplete != null)
-				{
-					BindingComplete(this,
-					new BindingCompleteEventArgs(m_Binding, BindingCompleteState.Success, BindingCompleteContext.DataSourceUpdate));
-				}
 			}
 		}
 		// µ¥ÀÌÅÍ¼Ò½ºÀÇ °ªÀ» read
@@ -174,13 +168,6 @@ namespace ZalmeDor.Controls
 				&& m_Owner.DataBindings.Count > 0)
 			{
 				m_Owner.DataBindings[0].ReadValue();
-
-				if(BindingComplete != null)
-				{
-					BindingComplete(this,
-						new BindingCompleteEventArgs(m_Binding, BindingCompleteState.Success,
-													BindingCompleteContext.ControlUpdate));
-				}
 			}
 		}
 
@@ -338,7 +325,7 @@ namespace ZalmeDor.Controls
 				}
 			}
 
-			if(m_Owner != null)
+			if(m_Owner != null && m_Binding == null)
 			{
 				// Design¿¡¼­ File>Open, File>New¿¡ »ç¿ëÇÏ´Â Form »ý¼ºÇÏ¿©ÁÙÆÄÀÏ µûÇÔ..
 				m_Owner.Text = string.Empty;

@@ -51,10 +51,9 @@ namespace ZalmeDor.Controls
         /// <exception cref="System.InvalidOperationException">BindingSource CAN NOT add item or BindingSource is readonly"</exception>
         public Object New()
         {
-            // Guards only the BindingSource flags; the cast below also needs the source to
-            // implement IBindObjectType.
+            // The new object is made by the source itself, so it must implement IBindObjectType.
             if (m_BindingSource == null || !m_BindingSource.AllowNew ||
-                m_BindingSource.IsReadOnly)
+                m_BindingSource.IsReadOnly || !(m_BindingSource is IBindObjectType))
                 throw new InvalidOperationException("Binding source is null or is ReadOnly or does not allow to add new  items!");
 
             CancelEventArgs e = new CancelEventArgs();
