@@ -48,16 +48,16 @@ namespace ZalmeDor.Controls
 				thread.Priority=m_ThreadPriority;
 				thread.Name=m_Name;
 
-				// The events and queue are created before the thread starts, but the event fields
-				// are set only after Start, so the thread may read them still null.
+				// The events and queue are set before the thread starts, so the thread never reads
+				// them still null.
 				AutoResetEvent abortEvent=new AutoResetEvent(false);
 				AutoResetEvent queuer=new AutoResetEvent(false);
 				m_Queue=new Queue<TObj>();
 
-				thread.Start();
-				m_Thread=thread;
 				m_StopEvent=abortEvent;
 				m_QueEvent=queuer;
+				thread.Start();
+				m_Thread=thread;
 
 			}
 			
