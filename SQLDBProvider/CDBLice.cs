@@ -77,8 +77,6 @@ namespace SQLDBProvider
                     cmdSifok.Parameters.Add("@OperMesto", SqlDbType.Int).Value = Lice.OperatorskoMesto;
                     cmdSifok.Parameters.Add("@Aktivna", SqlDbType.NVarChar).Value = Lice.Aktivno ?? string.Empty;
                     cmdSifok.Parameters.Add("@Jazik", SqlDbType.NVarChar).Value = Lice.Jazik ?? string.Empty;
-                    // EncryptPass returns an empty string if encryption fails, so a failure stores
-                    // an empty password instead of raising an error.
                     cmdSifok.Parameters.Add("@Password", SqlDbType.NVarChar).Value = EncryptPass(Lice.Password);
                     cmdSifok.Parameters.Add("@Lice", SqlDbType.NVarChar).Value = Lice.Lice ?? string.Empty;
                     cmdSifok.ExecuteNonQuery();
@@ -308,8 +306,8 @@ namespace SQLDBProvider
         }
 
         /// <summary>
-        /// Uses the registered IEncryptService. Any failure, including a missing service, gives an
-        /// empty string.
+        /// Uses the registered IEncryptService. Any failure, including a missing service, is thrown
+        /// to the caller, so Save rolls back instead of storing an empty password.
         /// </summary>
         protected string EncryptPass(string str)
         {
@@ -318,11 +316,10 @@ namespace SQLDBProvider
                 ZalmeDor.Services.IEncryptService enc = ZalmeDor.Services.oXServices.Services.GetService<ZalmeDor.Services.IEncryptService>();
                 return enc.EncryptString(str);
             }
-            catch (Exception)
+            catch (Exception err)
             {
-                //ignore it
+                throw err;
             }
-            return string.Empty;
         }
         /// <summary>
         /// Any failure gives an empty string, so an undecryptable stored value reads back as an
