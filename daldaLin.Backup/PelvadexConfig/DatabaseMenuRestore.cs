@@ -17,8 +17,8 @@ namespace PelvadexConfig
             m_Index = 1;
             m_Text = Language.GetString("STR_DatabaseRestore");
             PermissionPath = "velvaVio\\Database\\Restore\\";
-            // 504 + 1 gives 505, one above the Backup entry's id.
-            Permissions.Add(new CPermission(Text, PermissionPath, 504 + m_Index));
+            // 505 + 1 gives 506, one above the Backup entry's id.
+            Permissions.Add(new CPermission(Text, PermissionPath, 505 + m_Index));
         }
 
 

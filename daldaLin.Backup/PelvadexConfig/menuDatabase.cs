@@ -41,8 +41,8 @@ namespace PelvadexConfig
             m_Index = 0;
             m_Text = Language.GetString("STR_DatabaseBackup");
             PermissionPath = "velvaVio\\Database\\Backup\\";
-            // 504 + 0 gives 504 for Backup.
-            Permissions.Add(new CPermission(Text, PermissionPath, 504 + m_Index));
+            // Children count on from one above the Database entry's 504: 505 + 0 gives 505 for Backup.
+            Permissions.Add(new CPermission(Text, PermissionPath, 505 + m_Index));
         }
 
 
