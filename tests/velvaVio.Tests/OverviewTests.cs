@@ -330,7 +330,7 @@ namespace velvaVio.Tests
             Assert.Equal(1, m_Program.Preview(0, 1, "", "")[2]);
 
             // Printed to the PDF queue, the page carries what the preview shows.
-            string printTitle = "Print" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string printTitle = "Print" + new Random().Next(10000000, 100000000); // digits: pdftotext reads "ff" as a ligature
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             Func<string[]> pdfs = () => Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
             string[] before = pdfs();
