@@ -306,20 +306,13 @@ namespace SQLDBProvider
         }
 
         /// <summary>
-        /// Uses the registered IEncryptService. Any failure, including a missing service, is thrown
+        /// Uses the registered IEncryptService. Any failure, including a missing service, goes
         /// to the caller, so Save rolls back instead of storing an empty password.
         /// </summary>
         protected string EncryptPass(string str)
         {
-            try
-            {
-                ZalmeDor.Services.IEncryptService enc = ZalmeDor.Services.oXServices.Services.GetService<ZalmeDor.Services.IEncryptService>();
-                return enc.EncryptString(str);
-            }
-            catch (Exception err)
-            {
-                throw err;
-            }
+            ZalmeDor.Services.IEncryptService enc = ZalmeDor.Services.oXServices.Services.GetService<ZalmeDor.Services.IEncryptService>();
+            return enc.EncryptString(str);
         }
         /// <summary>
         /// Any failure gives an empty string, so an undecryptable stored value reads back as an
